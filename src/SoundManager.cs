@@ -54,7 +54,7 @@ public class SoundManager : MonoBehaviour {
     /// <summary>
     /// Each effect gets its own object, which is destroyed once the clip length has passed.
     /// </summary>
-    public void PlayEffect(string EffectName, float volume)
+    public void PlayEffect(string EffectName, float volume = 1)
     {
         if (EffectON == 0)
         {

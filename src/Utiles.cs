@@ -152,7 +152,7 @@ public class Utiles : MonoBehaviour {
         }
     }
 
-    public static void ShuffleVector3(Vector3[] ints, int cantidad, bool EmpiezaEnUno)
+    public static void ShuffleVector3(Vector3[] ints, int cantidad, bool EmpiezaEnUno = false)
     {
         Vector3 swap;
         if (!EmpiezaEnUno)

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// The host: plays the engine's part for the game's scripts. It builds the "Menu" scene from the
+/// table, steps frames, and carries out one command a line: click, wait, drag, show, match, peer,
+/// quit.
+/// </summary>
+public static class Anfitrion
+{
+	/// <summary>
+	/// Frames stepped after a click, so that what the click started is seen.
+	/// </summary>
+	public static int FramesTrasClic=1;
+
+	public static void Iniciar()
+	{
+		Motor.Reiniciar();
+		Tabla.Registrar();
+		Motor.CargarEscena("Menu");
+		Motor.Esperar(1);
+	}
+
+	/// <summary>
+	/// Carries out one command; false when it is "quit".
+	/// </summary>
+	public static bool Ejecutar(string linea)
+	{
+		string[] Partes=linea.Trim().Split(new char[] { ' ' },2);
+		string Orden=Partes[0].ToLowerInvariant();
+		string Resto=Partes.Length>1 ? Partes[1].Trim() : "";
+		switch (Orden)
+		{
+			case "":
+				break;
+			case "click":
+				Pulsar(Resto);
+				break;
+			case "wait":
+				Motor.Esperar(Numero(Resto));
+				break;
+			case "drag":
+				string[] Arrastre=Resto.Split(' ');
+				Arrastrar(Arrastre[0],Numero(Arrastre[1]),Numero(Arrastre[2]));
+				break;
+			case "show":
+				Motor.Escribir(Mostrar(Resto));
+				break;
+			case "match":
+				Partida((int)Numero(Resto));
+				break;
+			case "peer":
+				GameCenterMultiplayerBinding.RecibirMensaje(Resto);
+				Motor.Paso();
+				break;
+			case "quit":
+				return false;
+			default:
+				Motor.Escribir("Unknown command: "+linea);
+				break;
+		}
+		return true;
+	}
+
+	static float Numero(string texto)
+	{
+		return float.Parse(texto,CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>
+	/// A click on an object by name or path; true when the object took it.
+	/// </summary>
+	public static bool Pulsar(string nombre)
+	{
+		GameObject o=GameObject.Find(nombre);
+		if (o==null)
+		{
+			Motor.Escribir("No object "+nombre+" on screen");
+			return false;
+		}
+		if (!Motor.Pulsar(o))
+		{
+			Motor.Escribir(nombre+" takes no click");
+			return false;
+		}
+		for (int i=0;i<FramesTrasClic;i++)
+		{
+			Motor.Paso();
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Holds the mouse on the object, moves it by dx, dy pixels over ten frames, and lets go.
+	/// </summary>
+	public static void Arrastrar(string nombre,float dx,float dy)
+	{
+		GameObject o=GameObject.Find(nombre);
+		if (o==null || Camera.main==null)
+		{
+			Motor.Escribir("No object "+nombre+" on screen");
+			return;
+		}
+		Vector3 Inicio=Camera.main.WorldToScreenPoint(o.transform.position);
+		Input.PosicionRaton=Inicio;
+		Input.BotonPulsado=true;
+		Motor.Paso();
+		for (int i=1;i<=10;i++)
+		{
+			Input.PosicionRaton=new Vector3(Inicio.x+dx*i/10,Inicio.y+dy*i/10,0);
+			Motor.Paso();
+		}
+		Input.BotonPulsado=false;
+		Motor.Paso();
+	}
+
+	/// <summary>
+	/// The texts of the TextMeshes and the names of the textures under an object, or in the whole
+	/// scene, one active object a line.
+	/// </summary>
+	public static string Mostrar(string nombre)
+	{
+		StringBuilder Texto=new StringBuilder();
+		if (nombre!="")
+		{
+			GameObject o=GameObject.Find(nombre);
+			if (o==null)
+			{
+				return "No object "+nombre+" on screen";
+			}
+			Describir(o.transform,Ruta(o.transform),Texto);
+		}
+		else
+		{
+			foreach (GameObject o in Motor.Objetos())
+			{
+				if (o.transform.parent==null)
+				{
+					Describir(o.transform,o.name,Texto);
+				}
+			}
+		}
+		return Texto.ToString().TrimEnd('\n');
+	}
+
+	/// <summary>
+	/// An object that a click does something to: one of its scripts has OnMouseDown.
+	/// </summary>
+	static bool EsBoton(GameObject o)
+	{
+		foreach (MonoBehaviour m in o.GetComponents<MonoBehaviour>())
+		{
+			if (m.GetType().GetMethod("OnMouseDown",System.Reflection.BindingFlags.Instance|System.Reflection.BindingFlags.Public|System.Reflection.BindingFlags.NonPublic)!=null)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	static string Ruta(Transform t)
+	{
+		return t.parent==null ? t.name : Ruta(t.parent)+"/"+t.name;
+	}
+
+	static void Describir(Transform t,string ruta,StringBuilder Texto)
+	{
+		if (!t.gameObject.active)
+		{
+			return;
+		}
+		TextMesh Malla=Motor.ComponenteSiHay<TextMesh>(t.gameObject);
+		Renderer Dibujo=Motor.ComponenteSiHay<Renderer>(t.gameObject);
+		if (Malla!=null && Malla.text!="")
+		{
+			Texto.Append(ruta+": \""+Malla.text+"\"\n");
+		}
+		if (Dibujo!=null && Dibujo.material.mainTexture!=null)
+		{
+			Texto.Append(ruta+" ["+Dibujo.material.mainTexture.name+"]\n");
+		}
+		if (EsBoton(t.gameObject))
+		{
+			Animation Clips=Motor.ComponenteSiHay<Animation>(t.gameObject);
+			Texto.Append(ruta+" (button"+(t.gameObject.collider.enabled ? "" : ", takes no click")
+				+(Clips!=null && Clips.UltimoClip!=null ? ", clip "+Clips.UltimoClip : "")+")\n");
+		}
+		foreach (Transform Hijo in t)
+		{
+			Describir(Hijo,ruta+"/"+Hijo.name,Texto);
+		}
+	}
+
+	/// <summary>
+	/// Game Center finds a match of n other players: this player signs in if it has not, the
+	/// others are connected, and the matchmaker's and the connection events are raised.
+	/// </summary>
+	public static void Partida(int n)
+	{
+		if (!GameCenterBinding.isPlayerAuthenticated())
+		{
+			GameCenterBinding.IniciarSesion("G:100");
+		}
+		GameCenterMultiplayerBinding.Conectados.Clear();
+		for (int i=1;i<=n;i++)
+		{
+			GameCenterMultiplayerBinding.Conectados.Add("G:"+(100+i));
+		}
+		if (GameCenterMultiplayerManager.matchmakerFoundMatch!=null)
+		{
+			GameCenterMultiplayerManager.matchmakerFoundMatch(n);
+		}
+		foreach (string Id in GameCenterMultiplayerBinding.Conectados)
+		{
+			if (GameCenterMultiplayerManager.playerConnected!=null)
+			{
+				GameCenterMultiplayerManager.playerConnected(Id);
+			}
+		}
+		Motor.Paso();
+	}
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Prefabs shared by every mini-game and by the menus: the countdown, the tutorial card, the score
+/// cards, the right/wrong marks, the character, the winner's show and the alerts.
+/// </summary>
+public static partial class Tabla
+{
+	static readonly string[] PartesPersonaje={ "Sexo","Pelo","Cara","Cejas","Ojos","Pupila","Orejas","Nariz","Boca","Ropa","Manos" };
+
+	static void RegistrarComunes()
+	{
+		Prefab("Prefabs/PrefabsComunes/Personaje",() => Objeto("Personaje",Varios(0,PartesPersonaje.Length-1,i => Objeto(PartesPersonaje[i]))));
+		Prefab("Prefabs/PrefabsComunes/AlertAndroid",() => Objeto("AlertAndroid",Objeto("CerrarLoad",typeof(BotonSocial))));
+		// The countdown: "3", "2", "1", then the game starts and the prefab goes.
+		Prefab("Prefabs/PrefabsComunes/TiempoInicio",() => Objeto("TiempoInicio",
+			Objeto("Numero",typeof(TiempoInicioPrefab),Auto(Clip("CuentaAtras",3.2f,"RestarTiempo",0.1f,"RestarTiempo",1.1f,"RestarTiempo",2.1f,"AcabaTiempo",3.1f)))));
+		// The tutorial card shows the game's name and its tutorial until just before the start.
+		Prefab("Prefabs/PrefabsComunes/Tutorial",() => Objeto("Tutorial",
+			Objeto("Cartel",typeof(ScriptAnimaciones),Auto(Clip("Tutorial",3.2f,"CrearTutorial",0.2f,"EliminarTutorial",3.0f))),
+			Objeto("TutorialName")));
+		string[] Categorias={ "Percepcion","Logica","Memoria","Calculo" };
+		foreach (string Categoria in Categorias)
+		{
+			for (int i=0;i<30;i++)
+			{
+				int Id=i;
+				Prefab("Prefabs/Tutoriales/"+Categoria+"/"+Id,() => Objeto("Tutorial"+Id));
+			}
+		}
+		// The four score cards; a card that passes another plays SubirRanking, the other BajarRanking.
+		Prefab("Prefabs/PrefabsComunes/FichaJugador",() => Objeto("FichaJugador",Varios(1,4,i => Objeto("Jugador"+i,typeof(ScriptAnimaciones),typeof(EnviarBroma),
+			Objeto("Animador",typeof(CorreccionAnimacion),Clip("SubirRanking",0.5f,"CogerInfoSuma",0.5f),Clip("BajarRanking",0.5f,"CogerInfoResta",0.5f),
+				Objeto("PuntosJuego"),Objeto("PuntosGeneral"),Objeto("Posicion"),Objeto("Cara"),Objeto("Fondo"),Objeto("Nombre"))))));
+		Prefab("Prefabs/PrefabsComunes/MsnValorar",() => Objeto("MsnValorar",typeof(ScriptAnimaciones),Auto(Clip("Valorar",0.8f,"EliminarPrefab",0.8f)),Objeto("Valore")));
+		Prefab("Prefabs/PrefabsComunes/ValoraPos",() => Objeto("ValoraPos"));
+	}
+}

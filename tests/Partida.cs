@@ -1,0 +1,106 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization=true)]
+
+/// <summary>
+/// A fresh start of the game for each test, as a new run of the host would be: the static state of
+/// the game and the stand-ins back to their first values, no saved preferences, a fixed random
+/// seed, and the "Menu" scene built from the host's table. The game's lines go to Salida.
+/// </summary>
+public class Partida
+{
+	public StringWriter Salida=new StringWriter();
+
+	public Partida(int semilla=1)
+	{
+		ReiniciarEstaticos();
+		Input.BotonPulsado=false;
+		PlayerPrefs.DeleteAll();
+		UnityEngine.Random.seed=semilla;
+		Motor.Salida=Salida;
+		Anfitrion.Iniciar();
+	}
+
+	static Dictionary<FieldInfo,object> Iniciales;
+
+	/// <summary>
+	/// Puts every static field of the game and the stand-ins back to the value it had when the
+	/// process started (taken the first time); arrays and lists are copied, so a run never changes
+	/// the kept values.
+	/// </summary>
+	static void ReiniciarEstaticos()
+	{
+		if (Iniciales==null)
+		{
+			Iniciales=new Dictionary<FieldInfo,object>();
+			foreach (Assembly Ensamblado in new Assembly[] { typeof(GameManager).Assembly,typeof(GameCenterBinding).Assembly })
+			{
+				foreach (Type Tipo in Ensamblado.GetTypes())
+				{
+					if (Tipo.IsGenericTypeDefinition)
+					{
+						continue;
+					}
+					foreach (FieldInfo Campo in Tipo.GetFields(BindingFlags.Static|BindingFlags.Public|BindingFlags.NonPublic|BindingFlags.DeclaredOnly))
+					{
+						if (!Campo.IsLiteral && !Campo.IsInitOnly)
+						{
+							Iniciales[Campo]=Copia(Campo.GetValue(null));
+						}
+					}
+				}
+			}
+		}
+		foreach (KeyValuePair<FieldInfo,object> Par in Iniciales)
+		{
+			Par.Key.SetValue(null,Copia(Par.Value));
+		}
+	}
+
+	static object Copia(object valor)
+	{
+		if (valor is Array)
+		{
+			return ((Array)valor).Clone();
+		}
+		if (valor is ICollection && valor.GetType().IsGenericType)
+		{
+			return Activator.CreateInstance(valor.GetType(),valor);
+		}
+		return valor;
+	}
+
+	public void Pulsar(string nombre)
+	{
+		Assert.True(Anfitrion.Pulsar(nombre),nombre+" took no click");
+	}
+
+	public void Esperar(float segundos)
+	{
+		Motor.Esperar(segundos);
+	}
+
+	public string Mostrar(string nombre="")
+	{
+		return Anfitrion.Mostrar(nombre);
+	}
+
+	public static string Texto(string ruta)
+	{
+		return GameObject.Find(ruta).GetComponent<TextMesh>().text;
+	}
+
+	/// <summary>
+	/// No script threw since the start.
+	/// </summary>
+	public void SinErrores()
+	{
+		Assert.True(Motor.Errores.Count==0,string.Join("\n",Motor.Errores));
+	}
+}
