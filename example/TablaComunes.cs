@@ -34,5 +34,15 @@ public static partial class Tabla
 				Objeto("PuntosJuego"),Objeto("PuntosGeneral"),Objeto("Posicion"),Objeto("Cara"),Objeto("Fondo"),Objeto("Nombre"))))));
 		Prefab("Prefabs/PrefabsComunes/MsnValorar",() => Objeto("MsnValorar",typeof(ScriptAnimaciones),Auto(Clip("Valorar",0.8f,"EliminarPrefab",0.8f)),Objeto("Valore")));
 		Prefab("Prefabs/PrefabsComunes/ValoraPos",() => Objeto("ValoraPos"));
+		// The winner's show after the tally: the winner's button and character, the notes, then the
+		// menu values again (the category screen in training, the menu after a match).
+		Prefab("Prefabs/PrefabsComunes/ParteGanador",() => Objeto("ParteGanador",typeof(ScriptAnimaciones),
+			Auto(Clip("MostrarGanador",5,"CargarMiPersonaje",0.5f,"InstanciarParticulas1",1,"InstanciarParticulas2",1.5f,"CargarValoresMenu",5))));
+		Prefab("Prefabs/PrefabsComunes/PfRateApp",() => Objeto("PfRateApp",Objeto("Si",typeof(RateBotones)),Objeto("No",typeof(RateBotones))));
+		Prefab("Prefabs/PrefabsComunes/Bromas/BilleteGanador",() => Objeto("BilleteGanador"));
+		Prefab("Prefabs/PrefabsComunes/PulsadorConcurso",() => Objeto("PulsadorConcurso"));
+		Prefab("Prefabs/PrefabsComunes/Billetes1",() => Objeto("Billetes1"));
+		Prefab("Prefabs/PrefabsComunes/Billetes2",() => Objeto("Billetes2"));
+		Prefab("Prefabs/PrefabsComunes/ParticulasGanador",() => Objeto("ParticulasGanador"));
 	}
 }
