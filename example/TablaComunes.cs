@@ -39,6 +39,12 @@ public static partial class Tabla
 		Prefab("Prefabs/PrefabsComunes/ParteGanador",() => Objeto("ParteGanador",typeof(ScriptAnimaciones),
 			Auto(Clip("MostrarGanador",5,"CargarMiPersonaje",0.5f,"InstanciarParticulas1",1,"InstanciarParticulas2",1.5f,"CargarValoresMenu",5))));
 		Prefab("Prefabs/PrefabsComunes/PfRateApp",() => Objeto("PfRateApp",Objeto("Si",typeof(RateBotones)),Objeto("No",typeof(RateBotones))));
+		// An achievement's alert: its title, points and icon, then it goes.
+		Prefab("Prefabs/PrefabsComunes/AlertDesafio",() => Objeto("AlertDesafio",
+			Objeto("Alert",typeof(ScriptAnimaciones),Auto(Clip("MostrarDesafio",3,"EliminarPadre",3)),Objeto("Titulo"),Objeto("Puntos"),Objeto("Icono"))));
+		// The promo pop-up: the other game's picture, a button to its store page and one to close.
+		Motor.RegistrarRecurso("NewGame/IqShowNewGame",() => new Texture2D { name="IqShowNewGame" });
+		Prefab("NewGame",() => Objeto("NewGame",Objeto("Animator",Objeto("InfoGame")),Objeto("BtnAddGame",typeof(NewGameBtn)),Objeto("BtnClose",typeof(NewGameBtn))));
 		Prefab("Prefabs/PrefabsComunes/Bromas/BilleteGanador",() => Objeto("BilleteGanador"));
 		Prefab("Prefabs/PrefabsComunes/PulsadorConcurso",() => Objeto("PulsadorConcurso"));
 		Prefab("Prefabs/PrefabsComunes/Billetes1",() => Objeto("Billetes1"));

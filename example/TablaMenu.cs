@@ -22,8 +22,14 @@ public static partial class Tabla
 		Escena("Menu",() =>
 		{
 			Objeto("GameManager",typeof(GameManager),typeof(MovimientoJuegos),typeof(AddPuntuaciones));
+			// To the stage: the spotlights light the four players one by one (each spotlight's clip
+			// calls UltimoFoco at its end, the last one plays TravelingZone2), then the hostess
+			// presses her button and the roulette starts; to the next game, only the hostess.
 			Objeto("Main Camera",typeof(ElementosPlato),
-				Clip("TravelingZone1",2),Clip("TravelingZone2",2),Clip("TravelingZone3",2),Clip("TravelingZone4",2),Clip("TravelingZone5",2));
+				Clip("TravelingZone1",2,"ActivarPrimerFoco",2),
+				Clip("TravelingZone2",2,"CambiarAzafataPulsador",1.5f,"AnimarOjoAzafata",1.6f,"AnimarPulsadorAzafata",2),
+				Clip("TravelingZone3",2),Clip("TravelingZone4",2),
+				Clip("TravelingZone5",2,"CambiarAzafataPulsador",1.5f,"AnimarPulsadorAzafata",2));
 			Objeto("Main Camera2");
 			Objeto("FondoJuegosCategoria");
 			foreach (string Nombre in BotonesMenu)
@@ -47,8 +53,8 @@ public static partial class Tabla
 			Objeto("AzafataNormal");
 			Objeto("AzafataPulsador",
 				Objeto("AnimacionOjo",typeof(AnimacionAzafata)),
-				Objeto("AnimacionBrazo",typeof(AnimacionAzafata),Clip("AzafataPulsando",1)));
-			Varios(1,4,i => Objeto("FocoPJ_"+i,typeof(ElementosPlato),Clip("EncenderFocos",0.5f),Clip("EncenderFocosGanador",1)));
+				Objeto("AnimacionBrazo",typeof(AnimacionAzafata),typeof(ElementosPlato),Clip("AzafataPulsando",1,"PulsandoBotonAzafata",1)));
+			Varios(1,4,i => Objeto("FocoPJ_"+i,typeof(ElementosPlato),Clip("EncenderFocos",0.5f,"UltimoFoco",0.5f),Clip("EncenderFocosGanador",1)));
 			Varios(1,4,i => Objeto("FocoPJG_"+i,Clip("EncenderFocosGanador",1)));
 			Varios(1,4,i => Objeto("PulsadorColor"+i,Clip("Marcadores",1)));
 			Varios(1,16,i => Objeto("Pantalla"+i,Clip("EncenderPantalla",0.05f),Objeto("Game",typeof(BotonesMenu)),Objeto("Bloqueado")));

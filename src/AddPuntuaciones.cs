@@ -144,6 +144,7 @@ public class AddPuntuaciones : MonoBehaviour
 						else
 						{
 							RateApp.AddJugada();
+							ShowNewGame.AddJugada();
 							AnimacionMostrarGanador();
 							BotonesMenu.EligiendoJuego = true;
 							Calcular = false;
@@ -151,6 +152,7 @@ public class AddPuntuaciones : MonoBehaviour
 					}else
 						{
 							RateApp.AddJugada();
+							ShowNewGame.AddJugada();
 							AnimacionMostrarGanador();
 							Calcular = false;
 						}

@@ -226,6 +226,7 @@ public class BotonesMenu : MonoBehaviour{
 				ModoElegido = "MirandoPuntuacion";
 				GameObject.Find("Main Camera").transform.position=new Vector3(11, 0,0);
 				RateApp.AddJugada();
+				ShowNewGame.AddJugada();
 			}else{
 				CargarRivalesAnteriores();
 				CrearPersonaje.CrearPersonajeConcurso();

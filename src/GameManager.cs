@@ -146,6 +146,7 @@ public class GameManager : MonoBehaviour
 		Playtomic.Log.View ();
 		Playtomic.Log.Play ();
 		RateApp.LoadRateApp();
+		ShowNewGame.LoadShowNewGame();
 		
 		// These strings are compared by value all through the code and in player state, so
 		// renaming one breaks the lookups.

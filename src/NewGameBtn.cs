@@ -20,7 +20,7 @@ public class NewGameBtn : MonoBehaviour
 
 	public static void DeletePrefab()
 	{
-		GameObject Padre = GameObject.Find( ShowNewGame.DireccionPrefab );
+		GameObject Padre = GameObject.Find("AlertNewGame");
 		if(Padre != null)
 			Destroy(Padre.gameObject);
 	}

@@ -1,0 +1,101 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The single-player match and what hangs on the end of a game: achievements, the Game Center
+/// scores, the rate prompt and the promo pop-up.
+/// </summary>
+public class PartidaIndividualTests
+{
+	/// <summary>
+	/// A training game of Sumar, started from its screen, with this round score at the time-out.
+	/// </summary>
+	static Partida JugarSumar(int puntos,Partida p=null)
+	{
+		if (p==null)
+		{
+			p=new Partida();
+			p.Pulsar("Trainer");
+		}
+		p.Pulsar("Calculo");
+		p.Esperar(1);
+		p.Pulsar("Pantalla4/Game");
+		p.Esperar(5);
+		GameManager.Jugadores[0].SetPuntosJuego(puntos);
+		p.Esperar(60);
+		return p;
+	}
+
+	[Fact]
+	public void UnaPuntuacionQuePasaUnUmbralMuestraElDesafioYLoPublicaUnaVez()
+	{
+		Partida p=JugarSumar(500);
+		Assert.Equal("Graduate in maths",Partida.Texto("AlertDesafio(Clone)/Alert/Titulo"));
+		Assert.Equal("+20p",Partida.Texto("AlertDesafio(Clone)/Alert/Puntos"));
+		Assert.Equal(new[] { "BBShowCalculo100" },GameCenterBinding.Logros.ToArray());
+		p.Esperar(4);
+		Assert.Null(GameObject.Find("AlertDesafio(Clone)"));
+
+		DesafioManager.SetScore(0);
+		DesafioManager.UpdateScore(950,"Calculo");
+		Assert.Equal(new[] { "BBShowCalculo100","BBShowCalculo210" },GameCenterBinding.Logros.ToArray());
+		DesafioManager.UpdateScore(450,"Memoria");
+		Assert.Equal(2,GameCenterBinding.Logros.Count);
+		p.SinErrores();
+	}
+
+	[Fact]
+	public void LasPuntuacionesSeEnvianAGameCenterSoloConSesionIniciada()
+	{
+		JugarSumar(100).Esperar(5);
+		Assert.Empty(GameCenterBinding.Puntuaciones);
+
+		Partida p=new Partida();
+		GameCenterBinding.IniciarSesion("G:7");
+		p.Pulsar("Trainer");
+		JugarSumar(100,p).Esperar(5);
+		Assert.Equal(2,GameCenterBinding.Puntuaciones.Count);
+		Assert.StartsWith("BBShowCalculo=",GameCenterBinding.Puntuaciones[0]);
+		Assert.Equal("BBShowTotal=100",GameCenterBinding.Puntuaciones[1]);
+		p.SinErrores();
+	}
+
+	[Fact]
+	public void LaPeticionDeValorarSaleTrasBastantesPartidasYSiLaApaga()
+	{
+		Partida p=new Partida();
+		PlayerPrefs.SetInt("JugadasIQShow",10);
+		BotonesMenu.CargarMenuIniciado();
+		p.Esperar(2);
+		p.Pulsar("No");
+		p.Esperar(0.1f);
+		Assert.Null(GameObject.Find("PfRateApp(Clone)"));
+		Assert.Equal(0,PlayerPrefs.GetInt("JugadasIQShow"));
+
+		PlayerPrefs.SetInt("JugadasIQShow",10);
+		BotonesMenu.CargarMenuIniciado();
+		p.Esperar(2);
+		p.Pulsar("Si");
+		Assert.Contains("market://details?id=valmetra.com.BrainBattleShow",Motor.Direcciones);
+		Assert.Equal(1,PlayerPrefs.GetInt("IQShowRatedAppFree"));
+
+		PlayerPrefs.SetInt("JugadasIQShow",10);
+		BotonesMenu.CargarMenuIniciado();
+		p.Esperar(2);
+		Assert.Null(GameObject.Find("PfRateApp(Clone)"));
+		p.SinErrores();
+	}
+
+	[Fact]
+	public void ElAnuncioDelOtroJuegoSaleTrasDosPartidasYSuBotonLoCierra()
+	{
+		Partida p=JugarSumar(0);
+		p.Esperar(15);
+		Assert.Equal(0,PlayerPrefs.GetInt(ShowNewGame.PlayerPrefsGames));
+		Assert.Contains("AlertNewGame/Animator/InfoGame [IqShowNewGame]",p.Mostrar("AlertNewGame"));
+		p.Pulsar("BtnClose");
+		p.Esperar(0.1f);
+		Assert.Null(GameObject.Find("AlertNewGame"));
+		p.SinErrores();
+	}
+}
