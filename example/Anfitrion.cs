@@ -53,7 +53,7 @@ public static class Anfitrion
 				Partida((int)Numero(Resto));
 				break;
 			case "peer":
-				GameCenterMultiplayerBinding.RecibirMensaje(Resto);
+				Proteger(() => GameCenterMultiplayerBinding.RecibirMensaje(Resto));
 				Motor.Paso();
 				break;
 			case "quit":
@@ -211,15 +211,31 @@ public static class Anfitrion
 		}
 		if (GameCenterMultiplayerManager.matchmakerFoundMatch!=null)
 		{
-			GameCenterMultiplayerManager.matchmakerFoundMatch(n);
+			Proteger(() => GameCenterMultiplayerManager.matchmakerFoundMatch(n));
 		}
 		foreach (string Id in GameCenterMultiplayerBinding.Conectados)
 		{
 			if (GameCenterMultiplayerManager.playerConnected!=null)
 			{
-				GameCenterMultiplayerManager.playerConnected(Id);
+				Proteger(() => GameCenterMultiplayerManager.playerConnected(Id));
 			}
 		}
 		Motor.Paso();
+	}
+
+	/// <summary>
+	/// A plugin's event or message: an exception in the game's handler is logged and the run goes
+	/// on, as Unity does.
+	/// </summary>
+	static void Proteger(Action accion)
+	{
+		try
+		{
+			accion();
+		}
+		catch (Exception e)
+		{
+			Debug.LogError(e.GetType().Name+": "+e.Message+"\n"+e.StackTrace);
+		}
 	}
 }

@@ -43,6 +43,7 @@ public static partial class Tabla
 			Objeto("SocialGC",Objeto("SocialGameCenter",typeof(BotonSocial)));
 			Objeto("CompraCerebros",typeof(BotonesCompra),Objeto("Value"));
 			Objeto("StoreKitObject",typeof(StoreKitObject));
+			Objeto("GCTestObject",typeof(ReceptorMultijugador));
 			Objeto("ObjPlato",Varios(1,4,i => Objeto("Pulsador"+i,Objeto("PuntuacionGlobal"),Objeto("PuntuacionJuego"),Objeto("Posicion"))));
 			Objeto("AzafataNormal");
 			Objeto("AzafataPulsador",
