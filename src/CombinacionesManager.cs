@@ -274,6 +274,7 @@ public class CombinacionesManager : MonoBehaviour
 					Celdas[x,y].Val = val;
 					Celdas[x,y].Objeto.transform.Find("Val").GetComponent<TextMesh>().text = string.Empty+Celdas[x,y].Val;
 					Celdas[x,y].Objeto.transform.name = string.Empty+Id;
+					Celdas[x,y].Objeto.transform.parent = GameObject.Find("PrefabJuegoActual").transform;
 					if(RandomCol == 0)
 					{
 						Celdas[x,y].Objeto.renderer.material.color = colores[0];

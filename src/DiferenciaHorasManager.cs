@@ -88,12 +88,11 @@ public class DiferenciaHorasManager : MonoBehaviour {
 		// and the answer is 07:30.
 		int Diferencia = MinTiempo1 - MinTiempo2;
 		int Restar;
-		// A negative difference is wrapped past midnight, and MinTiempo2 is recomputed from the
-		// wrapped value.
+		// A negative difference is wrapped past midnight; MinTiempo1 minus it wraps back to
+		// MinTiempo2, which stays the answer.
 		if (Diferencia < 0) {
 			Restar = MinTiempo2 - MinTiempo1;
 			Diferencia = MaxMinutos - Restar;
-			MinTiempo2 = Mathf.Abs(Diferencia - MinTiempo1);
 			Debug.Log("Restar = "+ Mathf.Abs(Diferencia - MinTiempo1));
 		} 
 
