@@ -53,7 +53,7 @@ public static class Anfitrion
 				Partida((int)Numero(Resto));
 				break;
 			case "peer":
-				Proteger(() => GameCenterMultiplayerBinding.RecibirMensaje(Resto));
+				Motor.Proteger(() => GameCenterMultiplayerBinding.RecibirMensaje(Resto),"the peer's message");
 				Motor.Paso();
 				break;
 			case "quit":
@@ -211,31 +211,15 @@ public static class Anfitrion
 		}
 		if (GameCenterMultiplayerManager.matchmakerFoundMatch!=null)
 		{
-			Proteger(() => GameCenterMultiplayerManager.matchmakerFoundMatch(n));
+			Motor.Proteger(() => GameCenterMultiplayerManager.matchmakerFoundMatch(n),"matchmakerFoundMatch");
 		}
 		foreach (string Id in GameCenterMultiplayerBinding.Conectados)
 		{
 			if (GameCenterMultiplayerManager.playerConnected!=null)
 			{
-				Proteger(() => GameCenterMultiplayerManager.playerConnected(Id));
+				Motor.Proteger(() => GameCenterMultiplayerManager.playerConnected(Id),"playerConnected");
 			}
 		}
 		Motor.Paso();
-	}
-
-	/// <summary>
-	/// A plugin's event or message: an exception in the game's handler is logged and the run goes
-	/// on, as Unity does.
-	/// </summary>
-	static void Proteger(Action accion)
-	{
-		try
-		{
-			accion();
-		}
-		catch (Exception e)
-		{
-			Debug.LogError(e.GetType().Name+": "+e.Message+"\n"+e.StackTrace);
-		}
 	}
 }

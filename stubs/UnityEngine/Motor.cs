@@ -207,7 +207,10 @@ namespace UnityEngine
 			}
 		}
 
-		static void Proteger(Action accion,string donde)
+		/// <summary>
+		/// Runs a script's code: an exception is printed and the run goes on, as in Unity.
+		/// </summary>
+		public static void Proteger(Action accion,string donde)
 		{
 			try
 			{
