@@ -4,7 +4,7 @@ public class ClicarBolas : MonoBehaviour {
 	
 	/// <summary>
 	/// Static, so the expected-next count is shared by every balloon; it is reset after a full
-	/// sequence or a mistake.
+	/// sequence, a mistake or the end of the game.
 	/// </summary>
 	private static int NumeroClics = 0;
 	public int NumeroArray;
@@ -13,6 +13,7 @@ public class ClicarBolas : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(OrdenarBolasManager.Estado == "FinJuego"){
+			NumeroClics = 0;
 			Destroy(transform.parent.gameObject);	
 		}
 	}

@@ -33,7 +33,8 @@ public class ClicarTopos : MonoBehaviour {
         if (ToposManager.Estado == "FinJuego")
         {
             // Destroys the whole mole (the parent), not just the clicked face, when the time runs
-            // out.
+            // out; the next game counts its hits from zero.
+            NumeroClics = 0;
             Destroy(this.transform.parent.gameObject);
         }
     }

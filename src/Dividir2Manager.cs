@@ -181,6 +181,7 @@ public class Dividir2Manager : MonoBehaviour {
 			}
 		}
    	    Objetos[MaxObjetos - 1] = Instantiate(Resources.Load("Prefabs/Percepcion/Dividir/Frutas2"), new Vector3(GameManager.PosicionPrefabsJuegos.x + PosicionXInstancia, PosicionYInstancia + MaxObjetos - 1 , PosicionZInstancia) , Quaternion.Euler(90f,-180f,0f)) as GameObject;
+		Objetos[MaxObjetos - 1].transform.parent = GameObject.Find("PrefabJuegoActual").transform;
 		int Fruta = Random.Range(0, 2);
 		Tipo[MaxObjetos - 1] = Fruta;
 		if(Tipo[MaxObjetos - 1] == 0) {

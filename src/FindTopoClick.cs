@@ -17,6 +17,11 @@ public class FindTopoClick : MonoBehaviour {
 	public int TipoTextura;
 	public bool Acertados;
 	
+	// Each new grid counts its taps from zero, also when the last round or game was left half done.
+	void Start(){
+		NumClicks = 0;
+	}
+	
 	void CambioTextura(){
 		
 		// Random.Range(1,11) gives 1 to 10.
