@@ -53,6 +53,7 @@ public class SumaFormasManager : MonoBehaviour {
 		Acierta = GameObject.Find("Acierto");
 		Falla = GameObject.Find("Fallo");
 		Falla1 = GameObject.Find("Fallo1");
+		Dificultad = null;
 	}
 	// Update is called once per frame
 	void Update () {
