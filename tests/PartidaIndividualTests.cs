@@ -27,6 +27,40 @@ public class PartidaIndividualTests
 	}
 
 	[Fact]
+	public void UnaPartidaJuegaLasCuatroCategoriasNombraAlGanadorYVuelveAlMenu()
+	{
+		Partida p=new Partida();
+		p.Pulsar("SinglePlayer");
+		Assert.Equal("SinglePlayer",GameManager.TipoJuego);
+		Assert.Equal("SinglePlayerExit",Motor.ComponenteSiHay<Animation>(GameObject.Find("SinglePlayer")).UltimoClip);
+		System.Collections.Generic.List<string> Jugados=new System.Collections.Generic.List<string>();
+		int[] Totales=null;
+		for (int s=0;s<420 && BotonesMenu.PantallaMenu!=1;s++)
+		{
+			p.Esperar(1);
+			if (GameManager.Estado=="Jugando" && !Jugados.Contains(GameManager.CategoriaActual+"/"+GameManager.JuegoActual))
+			{
+				Jugados.Add(GameManager.CategoriaActual+"/"+GameManager.JuegoActual);
+				Assert.True(Jugador.EstaDesbloqueado(GameManager.DameIJuego(GameManager.JuegoActual)));
+			}
+			if (GameObject.Find("ParteGanador")!=null && Totales==null)
+			{
+				Totales=System.Array.ConvertAll(GameManager.Jugadores,j => j.PuntuacionTotalActual);
+				Jugador Ganador=GameManager.GetJuegadorPorPosicion(1);
+				Assert.Equal(ScriptAnimaciones.ValorJugadorGanador,Ganador.Id);
+				Assert.Equal("1",Partida.Texto("ObjPlato/Pulsador"+(Ganador.Id+1)+"/Posicion"));
+				Assert.Equal(Ganador.PuntuacionTotalActual.ToString("00000"),Partida.Texto("ObjPlato/Pulsador"+(Ganador.Id+1)+"/PuntuacionGlobal"));
+			}
+		}
+		Assert.Equal(new[] { "Percepcion","Logica","Memoria","Calculo" },Jugados.ConvertAll(j => j.Split('/')[0]).ToArray());
+		Assert.NotNull(Totales);
+		Assert.True(System.Array.Exists(Totales,t => t>0));
+		Assert.Equal(1,BotonesMenu.PantallaMenu);
+		Assert.Contains("SinglePlayer (button, clip SinglePlayer)",p.Mostrar());
+		p.SinErrores();
+	}
+
+	[Fact]
 	public void UnaPuntuacionQuePasaUnUmbralMuestraElDesafioYLoPublicaUnaVez()
 	{
 		Partida p=JugarSumar(500);
