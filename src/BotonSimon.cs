@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class BotonSImon : MonoBehaviour {
+public class BotonSimon : MonoBehaviour {
 
 	GameObject Gm;
 
