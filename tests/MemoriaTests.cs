@@ -54,7 +54,7 @@ public class MemoriaTests
 		return Lista;
 	}
 
-	// ---------------------------------------------------------------- Cuadricula (4)
+	// Cuadricula (4)
 
 	/// <summary>
 	/// The cells that an object stands on, while the objects are shown.
@@ -75,20 +75,28 @@ public class MemoriaTests
 		return Lista;
 	}
 
-	[Fact]
-	public void CuadriculaPuntuaAlPulsarTodasLasCeldasConObjetoYRestaEnUnaVacia()
+	/// <summary>
+	/// A right round: the cells seen with objects, clicked once they hide.
+	/// </summary>
+	static void AcertarCuadricula(Partida p)
 	{
-		Partida p=Empezar("Cuadricula");
 		List<string> Ocupadas=CeldasOcupadas();
 		p.Esperar(1);
 		foreach (string Celda in Ocupadas)
 		{
 			p.Pulsar("PrefabJuegoActual/Botones/"+Celda);
 		}
+	}
+
+	[Fact]
+	public void CuadriculaPuntuaAlPulsarTodasLasCeldasConObjetoYRestaEnUnaVacia()
+	{
+		Partida p=Empezar("Cuadricula");
+		AcertarCuadricula(p);
 		Puntos(1*7);
 
 		p.Esperar(0.6f);
-		Ocupadas=CeldasOcupadas();
+		List<string> Ocupadas=CeldasOcupadas();
 		p.Esperar(1);
 		string Vacia=Piezas("","PrefabJuegoActual/Botones").Find(c => !Ocupadas.Contains(c.name)).name;
 		p.Pulsar("PrefabJuegoActual/Botones/"+Vacia);
@@ -96,7 +104,40 @@ public class MemoriaTests
 		p.SinErrores();
 	}
 
-	// ---------------------------------------------------------------- AgujeroNegro (10)
+	[Fact]
+	public void CuadriculaEscondeLosObjetosDevuelveLosHalladosYConRachaPasaALaRejillaDeCuatro()
+	{
+		Partida p=Empezar("Cuadricula");
+		List<string> Ocupadas=CeldasOcupadas();
+		Assert.Equal(9,Piezas("","PrefabJuegoActual/Botones").Count);
+		Assert.InRange(Ocupadas.Count,2,4);
+		List<string> Dibujos=Piezas("","PrefabJuegoActual/Objetos").ConvertAll(t => Textura(t));
+		Assert.Equal(Dibujos.Count,new HashSet<string>(Dibujos).Count);
+		p.Pulsar("PrefabJuegoActual/Botones/"+Ocupadas[0]);
+		p.Esperar(1);
+		Assert.Empty(CeldasOcupadas());
+		p.Pulsar("PrefabJuegoActual/Botones/"+Ocupadas[0]);
+		Assert.Equal(new List<string> { Ocupadas[0] },CeldasOcupadas());
+		p.Pulsar("PrefabJuegoActual/Botones/"+Ocupadas[0]);
+		Assert.Null(GameObject.Find("MsnValorar"));
+		for (int i=1;i<Ocupadas.Count;i++)
+		{
+			p.Pulsar("PrefabJuegoActual/Botones/"+Ocupadas[i]);
+		}
+		Puntos(1*7);
+
+		p.Esperar(0.6f);
+		AcertarCuadricula(p);
+		p.Esperar(0.6f);
+		AcertarCuadricula(p);
+		Assert.Equal("Normal",Yo().MiDificultad);
+		p.Esperar(0.1f);
+		Assert.Equal(16,Piezas("","PrefabJuegoActual/Botones").Count);
+		Assert.InRange(CeldasOcupadas().Count,4,7);
+		p.SinErrores();
+	}
+
+	// AgujeroNegro (10)
 
 	/// <summary>
 	/// The pictures of the objects still falling.
@@ -107,14 +148,29 @@ public class MemoriaTests
 	}
 
 	/// <summary>
-	/// Waits until the one object has gone into the hole and the buttons are out; the button
-	/// showing it (or, if no, one showing an object that fell past).
+	/// The pictures on the buttons to pick from.
+	/// </summary>
+	static List<string> BotonesDelAgujero()
+	{
+		return Piezas("").FindAll(b => char.IsDigit(b.name[0])).ConvertAll(b => Textura(b));
+	}
+
+	/// <summary>
+	/// Watches the objects fall until the first one goes into the hole, then waits for the buttons;
+	/// the button showing that one (or, if not, one showing an object that fell on).
 	/// </summary>
 	static string BotonDelDesaparecido(Partida p,bool desaparecido)
 	{
-		p.Esperar(1);
+		int Todos=Cayendo().Count;
+		for (int i=0;i<200 && Cayendo().Count==Todos;i++)
+		{
+			p.Esperar(0.02f);
+		}
 		List<string> Quedan=Cayendo();
-		p.Esperar(0.8f);
+		for (int i=0;i<200 && BotonesDelAgujero().Count==0;i++)
+		{
+			p.Esperar(0.02f);
+		}
 		return Piezas("").Find(b => char.IsDigit(b.name[0]) && Quedan.Contains(Textura(b))!=desaparecido).name;
 	}
 
@@ -129,7 +185,40 @@ public class MemoriaTests
 		p.SinErrores();
 	}
 
-	// ---------------------------------------------------------------- PersonajeVisto (14), QuienHaPasado (27)
+	[Fact]
+	public void AgujeroNegroTragaUnoAntesQueLosDemasYLosBotonesMuestranLosQueCayeron()
+	{
+		Partida p=Empezar("AgujeroNegro");
+		List<Transform> Objetos=Piezas("OBJ");
+		List<string> Dibujos=Cayendo();
+		Assert.Equal(3,Objetos.Count);
+		Assert.Equal(3,new HashSet<string>(Dibujos).Count);
+		float Altura=Objetos[0].position.y;
+		p.Esperar(0.5f);
+		Assert.True(Objetos[0].position.y<Altura);
+		p.Esperar(0.5f);
+		List<string> Quedan=Cayendo();
+		Assert.Equal(2,Quedan.Count);
+		Assert.Empty(BotonesDelAgujero());
+		p.Esperar(0.8f);
+		Assert.Empty(Cayendo());
+		List<string> EnBotones=BotonesDelAgujero();
+		EnBotones.Sort();
+		Dibujos.Sort();
+		Assert.Equal(Dibujos,EnBotones);
+
+		p.Pulsar("PrefabJuegoActual/"+Piezas("").Find(b => char.IsDigit(b.name[0]) && Textura(b)==Quedan[0]).name);
+		Assert.Equal("cruz",Textura(GameObject.Find("MsnValorar/Valore").transform));
+		for (int i=0;i<5;i++)
+		{
+			p.Pulsar("PrefabJuegoActual/"+BotonDelDesaparecido(p,true));
+		}
+		Assert.Equal("Normal",Yo().MiDificultad);
+		Assert.Equal(5,Cayendo().Count);
+		p.SinErrores();
+	}
+
+	// PersonajeVisto (14), QuienHaPasado (27)
 
 	/// <summary>
 	/// How a face looks: the picture and the colour of each part.
@@ -181,21 +270,55 @@ public class MemoriaTests
 		return null;
 	}
 
-	[Fact]
-	public void PersonajeVistoPuntuaAlElegirLaCaraMostradaYRestaConOtra()
+	static void AcertarPersonajeVisto(Partida p)
 	{
-		Partida p=Empezar("PersonajeVisto");
 		List<string> Vistas=Caras("PrefabJuegoActual");
 		p.Esperar(3);
 		p.Pulsar(BotonConCara(Vistas,true));
 		p.Esperar(1.1f);
+	}
+
+	[Fact]
+	public void PersonajeVistoPuntuaAlElegirLaCaraMostradaYRestaConOtra()
+	{
+		Partida p=Empezar("PersonajeVisto");
+		AcertarPersonajeVisto(p);
 		Puntos(5*7);
 
-		Vistas=Caras("PrefabJuegoActual");
+		List<string> Vistas=Caras("PrefabJuegoActual");
 		p.Esperar(3);
 		p.Pulsar(BotonConCara(Vistas,false));
 		p.Esperar(1.1f);
 		Puntos(0);
+		p.SinErrores();
+	}
+
+	[Fact]
+	public void PersonajeVistoOfreceUnaSolaCaraVistaYPuntuaTrasEnsenarLaSolucion()
+	{
+		Partida p=Empezar("PersonajeVisto");
+		List<string> Vistas=Caras("PrefabJuegoActual");
+		Assert.Equal(3,Vistas.Count);
+		p.Esperar(2.7f);
+		Assert.Empty(BotonesDeCaras());
+		p.Esperar(0.3f);
+		Dictionary<string,string> Botones=BotonesDeCaras();
+		Assert.Equal(4,Botones.Count);
+		Assert.Equal(4,Caras("PrefabJuegoActual").Count);
+		Assert.Single(Botones.Values,c => Vistas.Contains(c));
+
+		string Correcto=BotonConCara(Vistas,true);
+		p.Pulsar(Correcto);
+		Assert.Equal(new List<string> { Correcto },new List<string>(BotonesDeCaras().Keys));
+		p.Pulsar(Correcto);
+		Puntos(0);
+		p.Esperar(1.1f);
+		Puntos(5*7);
+
+		AcertarPersonajeVisto(p);
+		AcertarPersonajeVisto(p);
+		Assert.Equal("Normal",Yo().MiDificultad);
+		Assert.Equal(6,Caras("PrefabJuegoActual").Count);
 		p.SinErrores();
 	}
 
@@ -205,7 +328,7 @@ public class MemoriaTests
 	static List<string> VerPasar(Partida p)
 	{
 		List<string> Vistas=Caras("PrefabJuegoActual/Avion");
-		while (GameObject.Find("0/Boton")==null)
+		for (int i=0;i<100 && GameObject.Find("0/Boton")==null;i++)
 		{
 			p.Esperar(0.1f);
 		}
@@ -226,7 +349,43 @@ public class MemoriaTests
 		p.SinErrores();
 	}
 
-	// ---------------------------------------------------------------- CualNoSuena (19)
+	[Fact]
+	public void QuienHaPasadoLlevaLasCarasEnElAvionQueAceleraYOfreceUnaQuePaso()
+	{
+		Partida p=Empezar("QuienHaPasado");
+		Transform Avion=GameObject.Find("PrefabJuegoActual/Avion").transform;
+		List<Transform> EnElAvion=Piezas("Personaje","PrefabJuegoActual/Avion");
+		List<string> Vistas=EnElAvion.ConvertAll(t => Aspecto(t));
+		Assert.Equal(3,Vistas.Count);
+		float AvionAntes=Avion.position.x;
+		float CaraAntes=EnElAvion[0].position.x;
+		p.Esperar(1);
+		Assert.InRange(AvionAntes-Avion.position.x,7.9f,8.1f);
+		Assert.InRange(CaraAntes-EnElAvion[0].position.x,7.9f,8.1f);
+		float Tiempo=1.15f;
+		while (Tiempo<10 && GameObject.Find("0/Boton")==null)
+		{
+			p.Esperar(0.1f);
+			Tiempo+=0.1f;
+		}
+		Assert.InRange(Tiempo,4,5);
+		Assert.Empty(Piezas("Personaje","PrefabJuegoActual/Avion"));
+		Dictionary<string,string> Botones=BotonesDeCaras();
+		Assert.Equal(4,Botones.Count);
+		Assert.Single(Botones.Values,c => Vistas.Contains(c));
+
+		p.Pulsar(BotonConCara(Vistas,true));
+		Puntos(0);
+		p.Esperar(1.1f);
+		Puntos(20*7);
+		p.Pulsar(BotonConCara(VerPasar(p),true));
+		p.Esperar(1.1f);
+		Assert.Equal("Normal",Yo().MiDificultad);
+		Assert.Equal(6,Piezas("Personaje","PrefabJuegoActual/Avion").Count);
+		p.SinErrores();
+	}
+
+	// CualNoSuena (19)
 
 	/// <summary>
 	/// The picture of the face that never played TopoSuena, once all the others have.
@@ -254,7 +413,32 @@ public class MemoriaTests
 		p.SinErrores();
 	}
 
-	// ---------------------------------------------------------------- Parejas (22)
+	[Fact]
+	public void CualNoSuenaCallaUnaSolaCaraYLosBotonesMuestranTresCarasDeLaRonda()
+	{
+		Partida p=Empezar("CualNoSuena");
+		string Callada=CaraCallada(p);
+		List<Transform> Topos=Piezas("Topo");
+		Assert.Equal(4,Topos.Count);
+		Assert.Single(Topos,t => t.Find("Cara").animation.UltimoClip==null);
+		HashSet<string> Dibujos=new HashSet<string>(Topos.ConvertAll(t => Textura(t.Find("Cara"))));
+		Assert.Equal(4,Dibujos.Count);
+		HashSet<string> EnBotones=new HashSet<string>(Piezas("Boton").ConvertAll(b => Textura(b.Find("Cara"))));
+		Assert.Equal(3,EnBotones.Count);
+		Assert.Subset(Dibujos,EnBotones);
+		Assert.Contains(Callada,EnBotones);
+
+		for (int i=0;i<4;i++)
+		{
+			p.Pulsar("PrefabJuegoActual/"+BotonConTextura(CaraCallada(p),true));
+		}
+		Assert.Equal("Normal",Yo().MiDificultad);
+		p.Esperar(1);
+		Assert.Equal(8,Piezas("Topo").Count);
+		p.SinErrores();
+	}
+
+	// Parejas (22)
 
 	/// <summary>
 	/// The cards by picture, read while the board is shown: two names for each picture.
@@ -274,27 +458,38 @@ public class MemoriaTests
 		return Lista;
 	}
 
+	static string Clip(string carta)
+	{
+		return GameObject.Find("PrefabJuegoActual/"+carta).animation.UltimoClip;
+	}
+
+	/// <summary>
+	/// A right board: the pairs seen in the preview turned one after the other.
+	/// </summary>
+	static void AcertarParejas(Partida p)
+	{
+		Dictionary<string,List<string>> Cartas=Parejas();
+		p.Esperar(2.1f);
+		foreach (List<string> Pareja in Cartas.Values)
+		{
+			if (Clip(Pareja[0])=="Ocultar")
+			{
+				p.Pulsar("PrefabJuegoActual/"+Pareja[0]);
+				p.Pulsar("PrefabJuegoActual/"+Pareja[1]);
+				p.Esperar(1.3f);
+			}
+		}
+	}
+
 	[Fact]
 	public void ParejasPuntuaAlEncontrarTodasLasParejasYRestaConDosDistintas()
 	{
 		Partida p=Empezar("Parejas");
-		Dictionary<string,List<string>> Cartas=Parejas();
-		Assert.Equal(3,Cartas.Count);
-		p.Esperar(2);
-		foreach (List<string> Pareja in Cartas.Values)
-		{
-			if (GameObject.Find("PrefabJuegoActual/"+Pareja[0]).animation.UltimoClip=="Ocultar")
-			{
-				p.Pulsar("PrefabJuegoActual/"+Pareja[0]);
-				p.Pulsar("PrefabJuegoActual/"+Pareja[1]);
-				p.Esperar(1.2f);
-			}
-		}
+		AcertarParejas(p);
 		Puntos(20*7);
 
-		Cartas=Parejas();
-		p.Esperar(2);
-		List<List<string>> Grupos=new List<List<string>>(Cartas.Values);
+		List<List<string>> Grupos=new List<List<string>>(Parejas().Values);
+		p.Esperar(2.1f);
 		p.Pulsar("PrefabJuegoActual/"+Grupos[0][0]);
 		p.Pulsar("PrefabJuegoActual/"+Grupos[1][0]);
 		p.Esperar(0.4f);
@@ -302,7 +497,54 @@ public class MemoriaTests
 		p.SinErrores();
 	}
 
-	// ---------------------------------------------------------------- PantallaColor (28)
+	[Fact]
+	public void ParejasVuelveLasCartasDeDosEnDosCambiaOtrasDosDeSitioYTrasUnFalloReparte()
+	{
+		Partida p=Empezar("Parejas");
+		Dictionary<string,List<string>> Cartas=Parejas();
+		Assert.Equal(3,Cartas.Count);
+		Assert.All(Cartas.Values,l => Assert.Equal(2,l.Count));
+		p.Esperar(2.1f);
+		Assert.All(Piezas("0"),c => Assert.Equal("Ocultar",Clip(c.name)));
+		List<List<string>> Grupos=new List<List<string>>(Cartas.Values);
+
+		p.Pulsar("PrefabJuegoActual/"+Grupos[0][0]);
+		p.Pulsar("PrefabJuegoActual/"+Grupos[0][0]);
+		p.Esperar(0.5f);
+		Assert.Null(GameObject.Find("MsnValorar"));
+		Dictionary<string,Vector3> Sitios=new Dictionary<string,Vector3>();
+		foreach (Transform Carta in Piezas("0"))
+		{
+			Sitios[Carta.name]=Carta.position;
+		}
+		p.Pulsar("PrefabJuegoActual/"+Grupos[0][1]);
+		p.Esperar(1.3f);
+		List<Transform> Movidas=Piezas("0").FindAll(c => Vector3.Distance(c.position,Sitios[c.name])>0.01f);
+		Assert.Equal(2,Movidas.Count);
+		Assert.True(Vector3.Distance(Movidas[0].position,Sitios[Movidas[1].name])<0.1f);
+		Assert.True(Vector3.Distance(Movidas[1].position,Sitios[Movidas[0].name])<0.1f);
+		Assert.DoesNotContain(Movidas,c => Grupos[0].Contains(c.name));
+		Assert.Equal("Ensenar",Clip(Grupos[0][0]));
+
+		p.Pulsar("PrefabJuegoActual/"+Grupos[1][0]);
+		p.Pulsar("PrefabJuegoActual/"+Grupos[2][0]);
+		p.Esperar(0.4f);
+		Assert.Equal("cruz",Textura(GameObject.Find("MsnValorar/Valore").transform));
+		Assert.Equal("Ocultar",Clip(Grupos[1][0]));
+		Assert.Equal("Ocultar",Clip(Grupos[2][0]));
+		p.Esperar(0.5f);
+		Assert.All(Piezas("0"),c => Assert.Equal("Ensenar",Clip(c.name)));
+
+		for (int i=0;i<3;i++)
+		{
+			AcertarParejas(p);
+		}
+		Assert.Equal("Normal",Yo().MiDificultad);
+		Assert.Equal(4,Parejas().Count);
+		p.SinErrores();
+	}
+
+	// PantallaColor (28)
 
 	static Dictionary<string,Color> Colores()
 	{
@@ -352,7 +594,63 @@ public class MemoriaTests
 		p.SinErrores();
 	}
 
-	// ---------------------------------------------------------------- Simon (29)
+	/// <summary>
+	/// Taps a cell until it shows again the colour it had; the taps it took.
+	/// </summary>
+	static int VueltaDeColor(Partida p,string celda)
+	{
+		Color Inicial=GameObject.Find("PrefabJuegoActual/"+celda).renderer.material.color;
+		for (int i=1;i<=5;i++)
+		{
+			p.Pulsar("PrefabJuegoActual/"+celda);
+			if (GameObject.Find("PrefabJuegoActual/"+celda).renderer.material.color==Inicial)
+			{
+				return i;
+			}
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// Remembers the colours (antes) and lets them scramble: at least one cell must have changed;
+	/// one that did not, if any.
+	/// </summary>
+	static string CeldaSinCambio(Partida p,out Dictionary<string,Color> antes)
+	{
+		Dictionary<string,Color> Iniciales=Colores();
+		antes=Iniciales;
+		p.Esperar(3.3f);
+		Dictionary<string,Color> Despues=Colores();
+		Assert.Contains(Despues.Keys,k => Despues[k]!=Iniciales[k]);
+		return new List<string>(Despues.Keys).Find(k => Despues[k]==Iniciales[k]);
+	}
+
+	[Fact]
+	public void PantallaColorNoAtiendeMientrasEnsenaCambiaAlMenosUnaCeldaYConRachaUsaTresColores()
+	{
+		Partida p=Empezar("PantallaColor");
+		Dictionary<string,Color> Antes=Colores();
+		p.Pulsar("PrefabJuegoActual/0");
+		p.Pulsar("PrefabJuegoActual/Reset");
+		Assert.Equal(Antes,Colores());
+		Assert.Null(GameObject.Find("MsnValorar"));
+
+		string Igual=CeldaSinCambio(p,out Antes);
+		Assert.Equal(2,VueltaDeColor(p,Igual));
+		Devolver(p,Antes);
+		Puntos(15*7);
+		p.Esperar(1.05f);
+		CeldaSinCambio(p,out Antes);
+		Devolver(p,Antes);
+		Assert.Equal("Normal",Yo().MiDificultad);
+
+		p.Esperar(1.05f);
+		Igual=CeldaSinCambio(p,out Antes);
+		Assert.Equal(3,VueltaDeColor(p,Igual));
+		p.SinErrores();
+	}
+
+	// Simon (29)
 
 	static List<GameObject> Brillos()
 	{
@@ -381,6 +679,14 @@ public class MemoriaTests
 		return Secuencia;
 	}
 
+	static void AcertarSimon(Partida p)
+	{
+		foreach (string Boton in VerSecuencia(p,4.2f))
+		{
+			p.Pulsar("PrefabJuegoActual/"+Boton);
+		}
+	}
+
 	[Fact]
 	public void SimonPuntuaAlRepetirLaSecuenciaYRestaAlFallar()
 	{
@@ -397,5 +703,53 @@ public class MemoriaTests
 		p.Pulsar("PrefabJuegoActual/"+Piezas("SimBot").Find(b => b.name!=Secuencia[0]).name);
 		Puntos(0);
 		p.SinErrores();
+	}
+
+	[Fact]
+	public void SimonNoEscuchaMientrasEnsenaYUnFalloAMitadEmpiezaOtraSecuencia()
+	{
+		Partida p=Empezar("Simon");
+		List<string> Secuencia=VerSecuencia(p,1.5f);
+		p.Pulsar("PrefabJuegoActual/SimBot0");
+		Secuencia.AddRange(VerSecuencia(p,2.7f));
+		Assert.Equal(3,Secuencia.Count);
+		Assert.Null(GameObject.Find("MsnValorar"));
+
+		p.Pulsar("PrefabJuegoActual/"+Secuencia[0]);
+		Assert.Equal(Textura(GameObject.Find("PrefabJuegoActual/"+Secuencia[0]).transform),Textura(Brillos()[0].transform));
+		Assert.Null(GameObject.Find("MsnValorar"));
+		p.Pulsar("PrefabJuegoActual/"+Piezas("SimBot").Find(b => b.name!=Secuencia[1]).name);
+		Assert.Equal("cruz",Textura(GameObject.Find("MsnValorar/Valore").transform));
+
+		AcertarSimon(p);
+		Puntos(20*7);
+		AcertarSimon(p);
+		AcertarSimon(p);
+		Assert.Equal("Normal",Yo().MiDificultad);
+		Assert.Equal(4,VerSecuencia(p,5.2f).Count);
+		p.SinErrores();
+	}
+
+	// Every game
+
+	/// <summary>
+	/// The clock is put near its end instead of waiting the whole minute.
+	/// </summary>
+	[Fact]
+	public void CadaJuegoMuestraElTiempoQueQuedaYAlAcabarseTermina()
+	{
+		foreach (string Juego in new string[] { "Cuadricula","AgujeroNegro","PersonajeVisto","CualNoSuena","Parejas","QuienHaPasado","PantallaColor","Simon" })
+		{
+			Partida p=Empezar(Juego);
+			Assert.Equal("59",Partida.Texto("PrefabJuegoActual/Tiempo"));
+			GameManager.TiempoTotal=2.5f;
+			p.Esperar(1);
+			Assert.Equal("1",Partida.Texto("PrefabJuegoActual/Tiempo"));
+			p.Esperar(1);
+			Assert.Equal("GameOver",GameManager.Estado);
+			Assert.Null(GameObject.Find("PrefabJuegoActual"));
+			p.Esperar(1);
+			p.SinErrores();
+		}
 	}
 }
