@@ -10,20 +10,6 @@ using Xunit;
 /// </summary>
 public class CalculoTests
 {
-	static Partida Empezar(string juego)
-	{
-		Partida p=new Partida();
-		GameManager.StartJuego("Entrenamiento",juego);
-		p.Esperar(4);
-		Assert.Equal("Jugando",GameManager.Estado);
-		return p;
-	}
-
-	static int Puntos()
-	{
-		return GameManager.Jugadores[0].PuntuacionJuegoActual;
-	}
-
 	/// <summary>
 	/// The game's objects whose text child (e.g. "NumTxt", "Val") shows a number, by name.
 	/// </summary>
@@ -166,40 +152,40 @@ public class CalculoTests
 	[Fact]
 	public void RestarHorasPuntuaElRelojBienPuestoYRestaElQueNo()
 	{
-		Partida p=Empezar("RestarHoras");
+		Partida p=Partida.Empezar("RestarHoras");
 		PonerReloj(HoraPedida());
 		p.Pulsar("BotonComprobar");
-		Assert.Equal(10*7,Puntos());
+		Assert.Equal(10*7,Partida.Puntos());
 		p.Pulsar("BotonComprobar");
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void RestarHorasPideLaHoraExactaYLosMinutosConCincoDeMargen()
 	{
-		Partida p=Empezar("RestarHoras");
+		Partida p=Partida.Empezar("RestarHoras");
 		int Pedida=HoraPedida();
 		PonerReloj(Pedida+(Pedida%60<=50 ? 5 : -5));
 		p.Pulsar("BotonComprobar");
-		Assert.Equal(10*7,Puntos());
+		Assert.Equal(10*7,Partida.Puntos());
 		Pedida=HoraPedida();
 		PonerReloj(Pedida+(Pedida%60<=45 ? 10 : -10));
 		p.Pulsar("BotonComprobar");
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		PonerReloj(HoraPedida());
 		p.Pulsar("BotonComprobar");
-		Assert.Equal(10*7,Puntos());
+		Assert.Equal(10*7,Partida.Puntos());
 		PonerReloj(HoraPedida()+60);
 		p.Pulsar("BotonComprobar");
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void RestarHorasLlevaYPideLaHoraAlPasarLosMinutosDeUnaHoraAOtra()
 	{
-		Partida p=Empezar("RestarHoras");
+		Partida p=Partida.Empezar("RestarHoras");
 		bool Lleva=false;
 		bool Pide=false;
 		for (int Ronda=0;Ronda<20 && !(Lleva && Pide);Ronda++)
@@ -207,10 +193,10 @@ public class CalculoTests
 			int Minutos=Minutero()+Desfase()%60;
 			Lleva|=Minutos>=60;
 			Pide|=Minutos<0;
-			int Antes=Puntos();
+			int Antes=Partida.Puntos();
 			PonerReloj(HoraPedida());
 			p.Pulsar("BotonComprobar");
-			Assert.True(Puntos()>Antes,"round "+Ronda);
+			Assert.True(Partida.Puntos()>Antes,"round "+Ronda);
 		}
 		Assert.True(Lleva && Pide);
 		p.SinErrores();
@@ -245,20 +231,20 @@ public class CalculoTests
 	[Fact]
 	public void QuitarBloquesPuntuaDejarElRetoYRestaQuedarsePorDebajo()
 	{
-		Partida p=Empezar("QuitarBloques");
+		Partida p=Partida.Empezar("QuitarBloques");
 		Dictionary<string,int> Bloques=Numeros("NumTxt");
 		Quitar(p,QueSumen(Bloques,Sobra(Bloques)));
-		Assert.Equal(1*7,Puntos());
+		Assert.Equal(1*7,Partida.Puntos());
 		Bloques=Numeros("NumTxt");
 		Quitar(p,QuePasen(Bloques,Sobra(Bloques)));
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void QuitarBloquesSinLlegarAlRetoNoCuentaYPasarseEsUnSoloFallo()
 	{
-		Partida p=Empezar("QuitarBloques");
+		Partida p=Partida.Empezar("QuitarBloques");
 		Dictionary<string,int> Bloques=Numeros("NumTxt");
 		List<string> Dos=QueSumen(Bloques,Sobra(Bloques),2);
 		for (int Ronda=0;Dos==null;Ronda++)
@@ -268,25 +254,25 @@ public class CalculoTests
 			Bloques=Numeros("NumTxt");
 			Dos=QueSumen(Bloques,Sobra(Bloques),2);
 		}
-		int Antes=Puntos();
+		int Antes=Partida.Puntos();
 		string Reto=Partida.Texto("PrefabJuegoActual/TxtReto");
 		p.Pulsar("PrefabJuegoActual/"+Dos[0]);
-		Assert.Equal(Antes,Puntos());
+		Assert.Equal(Antes,Partida.Puntos());
 		Assert.Equal(Reto,Partida.Texto("PrefabJuegoActual/TxtReto"));
 		Assert.Null(GameObject.Find("PrefabJuegoActual/"+Dos[0]));
 		Quitar(p,Dos.GetRange(1,Dos.Count-1));
-		Assert.True(Puntos()>Antes);
-		Antes=Puntos();
+		Assert.True(Partida.Puntos()>Antes);
+		Antes=Partida.Puntos();
 		Bloques=Numeros("NumTxt");
 		Quitar(p,QuePasen(Bloques,Sobra(Bloques)));
-		Assert.Equal(Antes-1*7,Puntos());
+		Assert.Equal(Antes-1*7,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void QuitarBloquesSiempreTieneSolucionYElRetoCreceConLaRacha()
 	{
-		Partida p=Empezar("QuitarBloques");
+		Partida p=Partida.Empezar("QuitarBloques");
 		for (int Ronda=0;Ronda<9;Ronda++)
 		{
 			Dictionary<string,int> Bloques=Numeros("NumTxt");
@@ -329,31 +315,31 @@ public class CalculoTests
 	[Fact]
 	public void CuantosHayPuntuaElColorQueMasPasaYRestaElOtro()
 	{
-		Partida p=Empezar("CuantosHay");
+		Partida p=Partida.Empezar("CuantosHay");
 		int[] Vistos=Peces();
 		p.Esperar(3.5f);
 		p.Pulsar(Boton(Vistos));
-		Assert.Equal(1*7,Puntos());
+		Assert.Equal(1*7,Partida.Puntos());
 		Vistos=Peces();
 		p.Esperar(3.5f);
 		p.Pulsar(Boton(Vistos)=="BtnIgual" ? "BtnAzul" : "BtnIgual");
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void CuantosHayEsperaAQueSalganLosPecesYUnEmpateEsIgual()
 	{
-		Partida p=Empezar("CuantosHay");
+		Partida p=Partida.Empezar("CuantosHay");
 		int[] Vistos=Peces();
 		p.Esperar(3.5f);
 		bool Empate=false;
 		bool Mayoria=false;
 		for (int Ola=0;Ola<15 && !(Empate && Mayoria);Ola++)
 		{
-			int Antes=Puntos();
+			int Antes=Partida.Puntos();
 			p.Pulsar(Boton(Vistos));
-			Assert.True(Puntos()>Antes);
+			Assert.True(Partida.Puntos()>Antes);
 			Empate|=Vistos[1]==Vistos[2];
 			Mayoria|=Vistos[1]!=Vistos[2];
 			Vistos=Peces();
@@ -397,28 +383,28 @@ public class CalculoTests
 	[Fact]
 	public void DiferenciaHorasPuntuaLaHoraQueQuedaYRestaOtra()
 	{
-		Partida p=Empezar("DiferenciaHoras");
+		Partida p=Partida.Empezar("DiferenciaHoras");
 		p.Pulsar(Opciones()[0]);
-		Assert.Equal(10*7,Puntos());
+		Assert.Equal(10*7,Partida.Puntos());
 		string Buena=Opciones()[0];
 		p.Pulsar(Buena=="PrefabJuegoActual/1" ? "PrefabJuegoActual/2" : "PrefabJuegoActual/1");
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void DiferenciaHorasMayorQueLaHoraDaLaVueltaPorMedianoche()
 	{
-		Partida p=Empezar("DiferenciaHoras");
+		Partida p=Partida.Empezar("DiferenciaHoras");
 		bool Vuelta=false;
 		for (int Ronda=0;Ronda<20 && !Vuelta;Ronda++)
 		{
 			Vuelta=Minutos(Partida.Texto("RD1Text"))<Minutos(Partida.Texto("RD2Text"));
 			List<string> Buenas=Opciones();
 			Assert.Single(Buenas);
-			int Antes=Puntos();
+			int Antes=Partida.Puntos();
 			p.Pulsar(Buenas[0]);
-			Assert.True(Puntos()>Antes,"round "+Ronda);
+			Assert.True(Partida.Puntos()>Antes,"round "+Ronda);
 		}
 		Assert.True(Vuelta);
 		p.SinErrores();
@@ -468,17 +454,17 @@ public class CalculoTests
 		p.Esperar(6);
 		Assert.Equal("Jugando",GameManager.Estado);
 		p.Pulsar(Mejor(Cajas()));
-		Assert.Equal(2*7,Puntos());
+		Assert.Equal(2*7,Partida.Puntos());
 		p.Esperar(0.3f);
 		p.Pulsar(Mejor(Cajas())=="Caja1" ? "Caja2" : "Caja1");
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void ContarMonedasNoEmpataYLasCajasSeAcercanConLaRacha()
 	{
-		Partida p=Empezar("ContarMonedas");
+		Partida p=Partida.Empezar("ContarMonedas");
 		p.Esperar(0.3f);
 		for (int Ronda=0;Ronda<9;Ronda++)
 		{
@@ -555,19 +541,19 @@ public class CalculoTests
 	[Fact]
 	public void OperandosPuntuaElOperadorQueCuadraYRestaOtro()
 	{
-		Partida p=Empezar("Operandos");
+		Partida p=Partida.Empezar("Operandos");
 		Assert.Contains("Botones/3 (button, takes no click)",p.Mostrar("PrefabJuegoActual/Botones"));
 		Contestar(p,Operadores());
-		Assert.Equal(1*7,Puntos());
+		Assert.Equal(1*7,Partida.Puntos());
 		Contestar(p,new List<int> { 1-Operadores()[0] });
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void OperandosConRachaTraeFormulasDeDosOperadoresQueSePulsanEnOrden()
 	{
-		Partida p=Empezar("Operandos");
+		Partida p=Partida.Empezar("Operandos");
 		for (int i=0;i<20;i++)
 		{
 			Contestar(p,Operadores());
@@ -579,12 +565,12 @@ public class CalculoTests
 			Contestar(p,Operadores());
 		}
 		List<int> Dos=Operadores();
-		int Antes=Puntos();
+		int Antes=Partida.Puntos();
 		p.Pulsar("PrefabJuegoActual/Botones/"+Dos[0]);
-		Assert.Equal(Antes,Puntos());
+		Assert.Equal(Antes,Partida.Puntos());
 		Assert.Contains("Operando1 ["+Dos[0]+"]",p.Mostrar("PrefabJuegoActual"));
 		p.Pulsar("PrefabJuegoActual/Botones/"+Dos[1]);
-		Assert.True(Puntos()>Antes);
+		Assert.True(Partida.Puntos()>Antes);
 		p.Esperar(0.5f);
 		for (int i=0;GameObject.Find("PrefabJuegoActual/Formula1(Clone)")==null;i++)
 		{
@@ -592,9 +578,9 @@ public class CalculoTests
 			Contestar(p,Operadores());
 		}
 		Dos=Operadores();
-		Antes=Puntos();
+		Antes=Partida.Puntos();
 		Contestar(p,new List<int> { Dos[0],Dos[1]==0 ? 2 : 0 });
-		Assert.True(Puntos()<Antes);
+		Assert.True(Partida.Puntos()<Antes);
 		Assert.Equal("Normal",GameManager.Jugadores[0].MiDificultad);
 		p.SinErrores();
 	}
@@ -618,18 +604,18 @@ public class CalculoTests
 	[Fact]
 	public void CombinacionesPuntuaLaSumaJustaYRestaPasarse()
 	{
-		Partida p=Empezar("Combinaciones");
+		Partida p=Partida.Empezar("Combinaciones");
 		Tocar(p,QueSumen(Numeros("Val"),Objetivo()));
-		Assert.Equal(5*7,Puntos());
+		Assert.Equal(5*7,Partida.Puntos());
 		Tocar(p,QuePasen(Numeros("Val"),Objetivo()));
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void CombinacionesEsperaPorDebajoDevuelvePasandoseYLasFichasNuevasSeVanConElJuego()
 	{
-		Partida p=Empezar("Combinaciones");
+		Partida p=Partida.Empezar("Combinaciones");
 		List<string> Dos=QueSumen(Numeros("Val"),Objetivo(),2);
 		for (int Ronda=0;Dos==null;Ronda++)
 		{
@@ -637,12 +623,12 @@ public class CalculoTests
 			Tocar(p,QueSumen(Numeros("Val"),Objetivo()));
 			Dos=QueSumen(Numeros("Val"),Objetivo(),2);
 		}
-		int Antes=Puntos();
+		int Antes=Partida.Puntos();
 		p.Pulsar(Dos[0]);
-		Assert.Equal(Antes,Puntos());
+		Assert.Equal(Antes,Partida.Puntos());
 		Assert.Null(GameObject.Find(Dos[0]));
 		Tocar(p,Dos.GetRange(1,Dos.Count-1));
-		Assert.True(Puntos()>Antes);
+		Assert.True(Partida.Puntos()>Antes);
 		foreach (string Ficha in Dos)
 		{
 			Assert.Equal("PrefabJuegoActual",GameObject.Find(Ficha).transform.parent.name);
@@ -650,9 +636,9 @@ public class CalculoTests
 
 		Dictionary<string,int> Fichas=Numeros("Val");
 		List<string> Pasan=QuePasen(Fichas,Objetivo());
-		Antes=Puntos();
+		Antes=Partida.Puntos();
 		Tocar(p,Pasan);
-		Assert.True(Puntos()<Antes);
+		Assert.True(Partida.Puntos()<Antes);
 		Assert.Equal(Fichas,Numeros("Val"));
 
 		p.Esperar(60);

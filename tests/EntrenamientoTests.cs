@@ -27,11 +27,7 @@ public class EntrenamientoTests
 
 	static Partida EmpezarSumar()
 	{
-		Partida p=new Partida();
-		p.Pulsar("Trainer");
-		p.Pulsar("Calculo");
-		p.Esperar(1);
-		Assert.Contains("Pantalla4 [11]",p.Mostrar("Pantalla4"));
+		Partida p=Partida.EnPantalla("Calculo",4,11);
 		p.Pulsar("Pantalla4/Game");
 		p.Esperar(5);
 		Assert.Equal("Jugando",GameManager.Estado);

@@ -17,32 +17,11 @@ public class LogicaTests
 	/// </summary>
 	static Partida EmpezarEnPantalla(int pantalla,int id)
 	{
-		Partida p=new Partida();
-		p.Pulsar("Trainer");
-		p.Pulsar("Logica");
-		p.Esperar(1);
-		Assert.Contains("Pantalla"+pantalla+" ["+id+"]",p.Mostrar("Pantalla"+pantalla));
+		Partida p=Partida.EnPantalla("Logica",pantalla,id);
 		p.Pulsar("Pantalla"+pantalla+"/Game");
 		p.Esperar(5);
 		Assert.Equal("Jugando",GameManager.Estado);
 		return p;
-	}
-
-	/// <summary>
-	/// A game that is locked in the free build, started as its screen would, through the countdown.
-	/// </summary>
-	static Partida Empezar(string juego)
-	{
-		Partida p=new Partida();
-		GameManager.StartJuego("Entrenamiento",juego);
-		p.Esperar(4);
-		Assert.Equal("Jugando",GameManager.Estado);
-		return p;
-	}
-
-	static int Puntos()
-	{
-		return GameManager.Jugadores[0].PuntuacionJuegoActual;
 	}
 
 	static string Dificultad()
@@ -165,12 +144,12 @@ public class LogicaTests
 		Partida p=EmpezarEnPantalla(1,5);
 		string Respuesta=RespuestaBalanza(1);
 		p.Pulsar("PrefabJuegoActual/"+Respuesta);
-		Assert.Equal(7,Puntos());
+		Assert.Equal(7,Partida.Puntos());
 		Assert.Equal("000000007",Partida.Texto("FichasJugadores/Jugador"+GameManager.Jugadores[0].Posicion+"/Animador/PuntosJuego"));
 
 		Respuesta=RespuestaBalanza(1);
 		p.Pulsar("PrefabJuegoActual/Respuestas/Respuesta"+(Respuesta.EndsWith("1") ? 2 : 1));
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
@@ -180,16 +159,16 @@ public class LogicaTests
 		Partida p=EmpezarEnPantalla(1,5);
 		for (int i=0;i<24;i++)
 		{
-			int Antes=Puntos();
+			int Antes=Partida.Puntos();
 			p.Pulsar("PrefabJuegoActual/"+RespuestaBalanza(BalanzasEn(Dificultad())));
-			Assert.True(Puntos()>Antes);
+			Assert.True(Partida.Puntos()>Antes);
 		}
 		Assert.Equal("Dificil",Dificultad());
 
 		string Respuesta=RespuestaBalanza(3);
-		int Puntuacion=Puntos();
+		int Puntuacion=Partida.Puntos();
 		p.Pulsar("PrefabJuegoActual/Respuestas/Respuesta"+(Respuesta.EndsWith("3") ? 1 : 3));
-		Assert.True(Puntos()<Puntuacion);
+		Assert.True(Partida.Puntos()<Puntuacion);
 		Assert.Equal("Normal",Dificultad());
 		RespuestaBalanza(2);
 		p.SinErrores();
@@ -205,21 +184,21 @@ public class LogicaTests
 	[Fact]
 	public void EnContarBloquesElNumeroDeBloquesPuntuaYOtroResta()
 	{
-		Partida p=Empezar("ContarBloques");
+		Partida p=Partida.Empezar("ContarBloques");
 		Teclear(p,Bloques());
-		Assert.True(Puntos()>0);
-		int Puntuacion=Puntos();
+		Assert.True(Partida.Puntos()>0);
+		int Puntuacion=Partida.Puntos();
 
 		p.Esperar(0.6f);
 		Teclear(p,CifraImposible(Bloques()));
-		Assert.True(Puntos()<Puntuacion);
+		Assert.True(Partida.Puntos()<Puntuacion);
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void LosBloquesCaenSuNumeroCreceConLaRachaYSeTecleaCifraACifra()
 	{
-		Partida p=Empezar("ContarBloques");
+		Partida p=Partida.Empezar("ContarBloques");
 		float Altura=GameObject.Find("Bloques1").transform.position.y;
 		p.Esperar(0.5f);
 		Assert.True(GameObject.Find("Bloques1").transform.position.y<Altura);
@@ -229,23 +208,23 @@ public class LogicaTests
 		{
 			int n=Bloques();
 			Assert.InRange(n,Limites[Dificultad()][0],Limites[Dificultad()][1]);
-			int Antes=Puntos();
+			int Antes=Partida.Puntos();
 			Teclear(p,n);
-			Assert.True(Puntos()>Antes);
+			Assert.True(Partida.Puntos()>Antes);
 			p.Esperar(0.6f);
 		}
 
 		int Total=Bloques();
-		int Puntuacion=Puntos();
+		int Puntuacion=Partida.Puntos();
 		p.Pulsar("PrefabJuegoActual/1");
-		Assert.Equal(Puntuacion,Puntos());
+		Assert.Equal(Puntuacion,Partida.Puntos());
 		p.Pulsar("PrefabJuegoActual/"+(Total%10));
-		Assert.True(Puntos()>Puntuacion);
+		Assert.True(Partida.Puntos()>Puntuacion);
 
 		p.Esperar(0.6f);
-		Puntuacion=Puntos();
+		Puntuacion=Partida.Puntos();
 		Teclear(p,CifraImposible(Bloques()));
-		Assert.True(Puntos()<Puntuacion);
+		Assert.True(Partida.Puntos()<Puntuacion);
 		Assert.Equal("Normal",Dificultad());
 		p.SinErrores();
 	}
@@ -305,23 +284,23 @@ public class LogicaTests
 	[Fact]
 	public void EnSumaFormasLaPilaQueEsLaSumaPuntuaYOtraResta()
 	{
-		Partida p=Empezar("SumaFormas");
+		Partida p=Partida.Empezar("SumaFormas");
 		p.Pulsar("PrefabJuegoActual/"+RespuestaSumaFormas(2));
-		Assert.Equal(6*7,Puntos());
+		Assert.Equal(6*7,Partida.Puntos());
 		p.Pulsar("PrefabJuegoActual/"+(RespuestaSumaFormas(2)=="Fallo" ? "Fallo1" : "Fallo"));
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void LaSumaDeFormasCreceConLaRachaYVuelveAlFallar()
 	{
-		Partida p=Empezar("SumaFormas");
+		Partida p=Partida.Empezar("SumaFormas");
 		for (int i=0;i<14;i++)
 		{
-			int Antes=Puntos();
+			int Antes=Partida.Puntos();
 			p.Pulsar("PrefabJuegoActual/"+RespuestaSumaFormas(Dificultad()=="Facil" ? 2 : (Dificultad()=="Normal" ? 3 : 4)));
-			Assert.True(Puntos()>Antes);
+			Assert.True(Partida.Puntos()>Antes);
 		}
 		Assert.Equal("Dificil",Dificultad());
 		p.Esperar(0.1f);
@@ -349,7 +328,7 @@ public class LogicaTests
 		GameManager.StartJuego("Entrenamiento","SumaFormas");
 		p.Esperar(4);
 		p.Pulsar("PrefabJuegoActual/"+RespuestaSumaFormas(2));
-		Assert.Equal(6*7,Puntos());
+		Assert.Equal(6*7,Partida.Puntos());
 		p.SinErrores();
 	}
 
@@ -424,10 +403,10 @@ public class LogicaTests
 	{
 		Partida p=EmpezarEnPantalla(4,20);
 		p.Pulsar("PrefabJuegoActual/"+ZonaSobre(RespuestaSeries()));
-		Assert.Equal(2*7,Puntos());
+		Assert.Equal(2*7,Partida.Puntos());
 		Assert.Equal("000000014",Partida.Texto("FichasJugadores/Jugador"+GameManager.Jugadores[0].Posicion+"/Animador/PuntosJuego"));
 		p.Pulsar("PrefabJuegoActual/"+ZonaSobre(RespuestaSeries()%3+1));
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
@@ -439,14 +418,14 @@ public class LogicaTests
 		{
 			string Zona=ZonaSobre(RespuestaSeries());
 			Assert.Equal("Correcto",Zona);
-			int Antes=Puntos();
+			int Antes=Partida.Puntos();
 			p.Pulsar("PrefabJuegoActual/"+Zona);
-			Assert.True(Puntos()>Antes);
+			Assert.True(Partida.Puntos()>Antes);
 		}
 		Assert.Equal("Dificil",Dificultad());
-		int Puntuacion=Puntos();
+		int Puntuacion=Partida.Puntos();
 		p.Pulsar("PrefabJuegoActual/"+ZonaSobre(RespuestaSeries()%3+1));
-		Assert.True(Puntos()<Puntuacion);
+		Assert.True(Partida.Puntos()<Puntuacion);
 		Assert.Equal("Normal",Dificultad());
 		p.SinErrores();
 	}
@@ -551,9 +530,9 @@ public class LogicaTests
 	[Fact]
 	public void EnFloodFillLlenarElTableroPuntuaYAgotarLosClicsResta()
 	{
-		Partida p=Empezar("FloodFill");
+		Partida p=Partida.Empezar("FloodFill");
 		Assert.InRange(Inundar(p),1,10);
-		Assert.Equal(50*7,Puntos());
+		Assert.Equal(50*7,Partida.Puntos());
 		Assert.Equal("0/10",Partida.Texto("PrefabJuegoActual/NumsTxt"));
 
 		int Esquina=Tablero()[0,0];
@@ -561,14 +540,14 @@ public class LogicaTests
 		{
 			p.Pulsar("PrefabJuegoActual/"+Esquina+"C");
 		}
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void ElTableroCreceConLaRachaYElColorDeLaEsquinaSoloCuentaUnClic()
 	{
-		Partida p=Empezar("FloodFill");
+		Partida p=Partida.Empezar("FloodFill");
 		Assert.Equal(49,EnPantalla("Celda").Count);
 		int[,] Antes=Tablero();
 		p.Pulsar("PrefabJuegoActual/"+Antes[0,0]+"C");
@@ -614,35 +593,35 @@ public class LogicaTests
 	[Fact]
 	public void EnDadosLaSumaDeLasCarasOpuestasPuntuaYOtraResta()
 	{
-		Partida p=Empezar("Dados");
+		Partida p=Partida.Empezar("Dados");
 		Teclear(p,SumaOpuestas(1));
-		Assert.Equal(7,Puntos());
+		Assert.Equal(7,Partida.Puntos());
 		Assert.True(GameObject.Find("PrefabJuegoActual/Dado1").animation.IsPlaying("ApareceDado"));
 		Teclear(p,CifraImposible(SumaOpuestas(1)));
-		Assert.Equal(0,Puntos());
+		Assert.Equal(0,Partida.Puntos());
 		p.SinErrores();
 	}
 
 	[Fact]
 	public void LosDadosAumentanConLaRachaYLaSumaSeTecleaCifraACifra()
 	{
-		Partida p=Empezar("Dados");
+		Partida p=Partida.Empezar("Dados");
 		while (Dificultad()!="Dificil" || SumaOpuestas(3)<10)
 		{
-			int Antes=Puntos();
+			int Antes=Partida.Puntos();
 			Teclear(p,SumaOpuestas(Dificultad()=="Facil" ? 1 : (Dificultad()=="Normal" ? 2 : 3)));
-			Assert.True(Puntos()>Antes);
+			Assert.True(Partida.Puntos()>Antes);
 		}
 		int Suma=SumaOpuestas(3);
-		int Puntuacion=Puntos();
+		int Puntuacion=Partida.Puntos();
 		p.Pulsar("PrefabJuegoActual/1");
-		Assert.Equal(Puntuacion,Puntos());
+		Assert.Equal(Puntuacion,Partida.Puntos());
 		p.Pulsar("PrefabJuegoActual/"+(Suma%10));
-		Assert.True(Puntos()>Puntuacion);
+		Assert.True(Partida.Puntos()>Puntuacion);
 
-		Puntuacion=Puntos();
+		Puntuacion=Partida.Puntos();
 		Teclear(p,CifraImposible(SumaOpuestas(3)));
-		Assert.True(Puntos()<Puntuacion);
+		Assert.True(Partida.Puntos()<Puntuacion);
 		Assert.Equal("Normal",Dificultad());
 		SumaOpuestas(2);
 		p.SinErrores();

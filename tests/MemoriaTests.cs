@@ -14,18 +14,6 @@ public class MemoriaTests
 		return GameManager.Jugadores[0];
 	}
 
-	/// <summary>
-	/// A game started from training, just after its countdown.
-	/// </summary>
-	static Partida Empezar(string juego)
-	{
-		Partida p=new Partida();
-		GameManager.StartJuego("Entrenamiento",juego);
-		p.Esperar(3.3f);
-		Assert.Equal("Jugando",GameManager.Estado);
-		return p;
-	}
-
 	static void Puntos(int puntos)
 	{
 		Assert.Equal(puntos,Yo().PuntuacionJuegoActual);
@@ -91,7 +79,7 @@ public class MemoriaTests
 	[Fact]
 	public void CuadriculaPuntuaAlPulsarTodasLasCeldasConObjetoYRestaEnUnaVacia()
 	{
-		Partida p=Empezar("Cuadricula");
+		Partida p=Partida.Empezar("Cuadricula",3.3f);
 		AcertarCuadricula(p);
 		Puntos(1*7);
 
@@ -107,7 +95,7 @@ public class MemoriaTests
 	[Fact]
 	public void CuadriculaEscondeLosObjetosDevuelveLosHalladosYConRachaPasaALaRejillaDeCuatro()
 	{
-		Partida p=Empezar("Cuadricula");
+		Partida p=Partida.Empezar("Cuadricula",3.3f);
 		List<string> Ocupadas=CeldasOcupadas();
 		Assert.Equal(9,Piezas("","PrefabJuegoActual/Botones").Count);
 		Assert.InRange(Ocupadas.Count,2,4);
@@ -177,7 +165,7 @@ public class MemoriaTests
 	[Fact]
 	public void AgujeroNegroPuntuaAlElegirElObjetoQueDesaparecioYRestaConOtro()
 	{
-		Partida p=Empezar("AgujeroNegro");
+		Partida p=Partida.Empezar("AgujeroNegro",3.3f);
 		p.Pulsar("PrefabJuegoActual/"+BotonDelDesaparecido(p,true));
 		Puntos(5*7);
 		p.Pulsar("PrefabJuegoActual/"+BotonDelDesaparecido(p,false));
@@ -188,7 +176,7 @@ public class MemoriaTests
 	[Fact]
 	public void AgujeroNegroTragaUnoAntesQueLosDemasYLosBotonesMuestranLosQueCayeron()
 	{
-		Partida p=Empezar("AgujeroNegro");
+		Partida p=Partida.Empezar("AgujeroNegro",3.3f);
 		List<Transform> Objetos=Piezas("OBJ");
 		List<string> Dibujos=Cayendo();
 		Assert.Equal(3,Objetos.Count);
@@ -281,7 +269,7 @@ public class MemoriaTests
 	[Fact]
 	public void PersonajeVistoPuntuaAlElegirLaCaraMostradaYRestaConOtra()
 	{
-		Partida p=Empezar("PersonajeVisto");
+		Partida p=Partida.Empezar("PersonajeVisto",3.3f);
 		AcertarPersonajeVisto(p);
 		Puntos(5*7);
 
@@ -296,7 +284,7 @@ public class MemoriaTests
 	[Fact]
 	public void PersonajeVistoOfreceUnaSolaCaraVistaYPuntuaTrasEnsenarLaSolucion()
 	{
-		Partida p=Empezar("PersonajeVisto");
+		Partida p=Partida.Empezar("PersonajeVisto",3.3f);
 		List<string> Vistas=Caras("PrefabJuegoActual");
 		Assert.Equal(3,Vistas.Count);
 		p.Esperar(2.7f);
@@ -338,7 +326,7 @@ public class MemoriaTests
 	[Fact]
 	public void QuienHaPasadoPuntuaAlElegirUnaCaraDelAvionYRestaConOtra()
 	{
-		Partida p=Empezar("QuienHaPasado");
+		Partida p=Partida.Empezar("QuienHaPasado",3.3f);
 		p.Pulsar(BotonConCara(VerPasar(p),true));
 		p.Esperar(1.1f);
 		Puntos(20*7);
@@ -352,7 +340,7 @@ public class MemoriaTests
 	[Fact]
 	public void QuienHaPasadoLlevaLasCarasEnElAvionQueAceleraYOfreceUnaQuePaso()
 	{
-		Partida p=Empezar("QuienHaPasado");
+		Partida p=Partida.Empezar("QuienHaPasado",3.3f);
 		Transform Avion=GameObject.Find("PrefabJuegoActual/Avion").transform;
 		List<Transform> EnElAvion=Piezas("Personaje","PrefabJuegoActual/Avion");
 		List<string> Vistas=EnElAvion.ConvertAll(t => Aspecto(t));
@@ -405,7 +393,7 @@ public class MemoriaTests
 	[Fact]
 	public void CualNoSuenaPuntuaAlElegirLaCaraCalladaYRestaConOtra()
 	{
-		Partida p=Empezar("CualNoSuena");
+		Partida p=Partida.Empezar("CualNoSuena",3.3f);
 		p.Pulsar("PrefabJuegoActual/"+BotonConTextura(CaraCallada(p),true));
 		Puntos(4*7);
 		p.Pulsar("PrefabJuegoActual/"+BotonConTextura(CaraCallada(p),false));
@@ -416,7 +404,7 @@ public class MemoriaTests
 	[Fact]
 	public void CualNoSuenaCallaUnaSolaCaraYLosBotonesMuestranTresCarasDeLaRonda()
 	{
-		Partida p=Empezar("CualNoSuena");
+		Partida p=Partida.Empezar("CualNoSuena",3.3f);
 		string Callada=CaraCallada(p);
 		List<Transform> Topos=Piezas("Topo");
 		Assert.Equal(4,Topos.Count);
@@ -484,7 +472,7 @@ public class MemoriaTests
 	[Fact]
 	public void ParejasPuntuaAlEncontrarTodasLasParejasYRestaConDosDistintas()
 	{
-		Partida p=Empezar("Parejas");
+		Partida p=Partida.Empezar("Parejas",3.3f);
 		AcertarParejas(p);
 		Puntos(20*7);
 
@@ -500,7 +488,7 @@ public class MemoriaTests
 	[Fact]
 	public void ParejasVuelveLasCartasDeDosEnDosCambiaOtrasDosDeSitioYTrasUnFalloReparte()
 	{
-		Partida p=Empezar("Parejas");
+		Partida p=Partida.Empezar("Parejas",3.3f);
 		Dictionary<string,List<string>> Cartas=Parejas();
 		Assert.Equal(3,Cartas.Count);
 		Assert.All(Cartas.Values,l => Assert.Equal(2,l.Count));
@@ -581,7 +569,7 @@ public class MemoriaTests
 	[Fact]
 	public void PantallaColorPuntuaAlDevolverLosColoresYRestaAlRendirse()
 	{
-		Partida p=Empezar("PantallaColor");
+		Partida p=Partida.Empezar("PantallaColor",3.3f);
 		Dictionary<string,Color> Antes=Colores();
 		Assert.Equal(6,Antes.Count);
 		p.Esperar(3.3f);
@@ -628,7 +616,7 @@ public class MemoriaTests
 	[Fact]
 	public void PantallaColorNoAtiendeMientrasEnsenaCambiaAlMenosUnaCeldaYConRachaUsaTresColores()
 	{
-		Partida p=Empezar("PantallaColor");
+		Partida p=Partida.Empezar("PantallaColor",3.3f);
 		Dictionary<string,Color> Antes=Colores();
 		p.Pulsar("PrefabJuegoActual/0");
 		p.Pulsar("PrefabJuegoActual/Reset");
@@ -690,7 +678,7 @@ public class MemoriaTests
 	[Fact]
 	public void SimonPuntuaAlRepetirLaSecuenciaYRestaAlFallar()
 	{
-		Partida p=Empezar("Simon");
+		Partida p=Partida.Empezar("Simon",3.3f);
 		List<string> Secuencia=VerSecuencia(p,4.2f);
 		Assert.Equal(3,Secuencia.Count);
 		foreach (string Boton in Secuencia)
@@ -708,7 +696,7 @@ public class MemoriaTests
 	[Fact]
 	public void SimonNoEscuchaMientrasEnsenaYUnFalloAMitadEmpiezaOtraSecuencia()
 	{
-		Partida p=Empezar("Simon");
+		Partida p=Partida.Empezar("Simon",3.3f);
 		List<string> Secuencia=VerSecuencia(p,1.5f);
 		p.Pulsar("PrefabJuegoActual/SimBot0");
 		Secuencia.AddRange(VerSecuencia(p,2.7f));
@@ -740,7 +728,7 @@ public class MemoriaTests
 	{
 		foreach (string Juego in new string[] { "Cuadricula","AgujeroNegro","PersonajeVisto","CualNoSuena","Parejas","QuienHaPasado","PantallaColor","Simon" })
 		{
-			Partida p=Empezar(Juego);
+			Partida p=Partida.Empezar(Juego,3.3f);
 			Assert.Equal("59",Partida.Texto("PrefabJuegoActual/Tiempo"));
 			GameManager.TiempoTotal=2.5f;
 			p.Esperar(1);

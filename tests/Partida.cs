@@ -76,6 +76,40 @@ public class Partida
 		return valor;
 	}
 
+	/// <summary>
+	/// A training game started as its screen starts it (GameManager.StartJuego), through the
+	/// countdown.
+	/// </summary>
+	public static Partida Empezar(string juego,float cuentaAtras=4)
+	{
+		Partida p=new Partida();
+		GameManager.StartJuego("Entrenamiento",juego);
+		p.Esperar(cuentaAtras);
+		Assert.Equal("Jugando",GameManager.Estado);
+		return p;
+	}
+
+	/// <summary>
+	/// Training, the category, and its screens painted: the screen shows that game.
+	/// </summary>
+	public static Partida EnPantalla(string categoria,int pantalla,int id,int semilla=1)
+	{
+		Partida p=new Partida(semilla);
+		p.Pulsar("Trainer");
+		p.Pulsar(categoria);
+		p.Esperar(1);
+		Assert.Contains("Pantalla"+pantalla+" ["+id+"]",p.Mostrar("Pantalla"+pantalla));
+		return p;
+	}
+
+	/// <summary>
+	/// The player's points in the round.
+	/// </summary>
+	public static int Puntos()
+	{
+		return GameManager.Jugadores[0].PuntuacionJuegoActual;
+	}
+
 	public void Pulsar(string nombre)
 	{
 		Assert.True(Anfitrion.Pulsar(nombre),nombre+" took no click");

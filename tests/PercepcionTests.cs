@@ -21,11 +21,7 @@ public class PercepcionTests
 	/// </summary>
 	static Partida Jugar(int pantalla,int id,int semilla=1)
 	{
-		Partida p=new Partida(semilla);
-		p.Pulsar("Trainer");
-		p.Pulsar("Percepcion");
-		p.Esperar(1);
-		Assert.Contains("Pantalla"+pantalla+" ["+id+"]",p.Mostrar("Pantalla"+pantalla));
+		Partida p=Partida.EnPantalla("Percepcion",pantalla,id,semilla);
 		if (!Jugador.EstaDesbloqueado(id))
 		{
 			Jugador.DesbloquearJuego(id);
