@@ -445,11 +445,7 @@ public class CalculoTests
 	[Fact]
 	public void ContarMonedasDesdeSuPantallaPuntuaLaCajaQueMasValeYRestaLaOtra()
 	{
-		Partida p=new Partida();
-		p.Pulsar("Trainer");
-		p.Pulsar("Calculo");
-		p.Esperar(1);
-		Assert.Contains("Pantalla6 [16]",p.Mostrar("Pantalla6"));
+		Partida p=Partida.EnPantalla("Calculo",6,16);
 		p.Pulsar("Pantalla6/Game");
 		p.Esperar(6);
 		Assert.Equal("Jugando",GameManager.Estado);

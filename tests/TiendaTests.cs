@@ -18,10 +18,7 @@ public class TiendaTests
 	/// </summary>
 	static Partida EntrenarCalculo()
 	{
-		Partida p=new Partida();
-		p.Pulsar("Trainer");
-		p.Pulsar("Calculo");
-		p.Esperar(1);
+		Partida p=Partida.EnPantalla("Calculo",1,0);
 		Assert.Contains("Pantalla1/Bloqueado [JuegoBloqueado]",p.Mostrar("Pantalla1"));
 		return p;
 	}
