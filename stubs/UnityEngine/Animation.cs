@@ -74,11 +74,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public bool Play()
-		{
-			return clip!=null && Play(clip.name);
-		}
-
 		public bool Play(string nombre)
 		{
 			AnimationClip c=BuscarClip(nombre);

@@ -87,17 +87,12 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		public float volume=1;
-		public bool isPlaying;
-
 		public void Play()
 		{
-			isPlaying=true;
-			Motor.Sonar(this);
 		}
 
 		public void Stop()
 		{
-			isPlaying=false;
 		}
 	}
 
@@ -111,7 +106,6 @@ namespace UnityEngine
 		public float mass=1;
 		public float drag;
 		public bool useGravity=true;
-		public bool isKinematic;
 
 		public void AddRelativeForce(float x,float y,float z)
 		{
@@ -125,10 +119,6 @@ namespace UnityEngine
 
 		internal void Mover(float dt)
 		{
-			if (isKinematic)
-			{
-				return;
-			}
 			if (useGravity)
 			{
 				velocity=velocity+new Vector3(0,-9.81f,0)*dt;

@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get { return Motor.PasoTiempo; } }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float time { get { return Motor.TiempoTotal; } }
 	}
 
 	public enum TouchPhase
@@ -73,8 +72,6 @@ namespace UnityEngine
 	{
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 
-		public static string loadedLevelName { get { return Motor.EscenaActual; } }
-
 		public static void LoadLevel(string nombre)
 		{
 			Motor.NivelPendiente=nombre;
@@ -92,11 +89,6 @@ namespace UnityEngine
 		public static void Log(object mensaje)
 		{
 			Motor.Escribir(mensaje==null ? "Null" : mensaje.ToString());
-		}
-
-		public static void LogError(object mensaje)
-		{
-			Motor.Error(mensaje==null ? "Null" : mensaje.ToString());
 		}
 	}
 

@@ -17,7 +17,6 @@ namespace UnityEngine
 	{
 		internal List<Component> Componentes=new List<Component>();
 		bool Activo=true;
-		public string tag="Untagged";
 
 		public GameObject() : this("New Game Object")
 		{

@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public static float PasoTiempo=0.02f;
 		public static float TiempoTotal;
-		public static string EscenaActual="";
 		public static string NivelPendiente;
 		/// <summary>
 		/// Builds a scene by name; false when the host has no such scene.
@@ -46,7 +45,6 @@ namespace UnityEngine
 			Errores.Clear();
 			Direcciones.Clear();
 			NivelPendiente=null;
-			EscenaActual="";
 			TiempoTotal=0;
 		}
 
@@ -129,10 +127,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Sonar(AudioSource fuente)
-		{
-		}
-
 		internal static void ProgramarDestruccion(Object o,float retardo)
 		{
 			foreach (KeyValuePair<Object,float> Par in Destrucciones)
@@ -200,7 +194,6 @@ namespace UnityEngine
 			PorIniciar.Clear();
 			Animaciones.Clear();
 			Destrucciones.Clear();
-			EscenaActual=nombre;
 			if (ConstructorEscenas==null || !ConstructorEscenas(nombre))
 			{
 				Error("Level '"+nombre+"' couldn't be loaded because it is not in the host's table");

@@ -168,7 +168,6 @@ namespace UnityEngine
 			GameObject Copia=new GameObject(Fuente.name);
 			Copias[Fuente]=Copia;
 			Copia.active=Fuente.active;
-			Copia.tag=Fuente.tag;
 			Copias[Fuente.transform]=Copia.transform;
 			if (Padre!=null)
 			{

@@ -51,8 +51,6 @@ namespace UnityEngine
 			get { return Padre==null ? this : Padre.root; }
 		}
 
-		public int childCount { get { return Hijos.Count; } }
-
 		public Vector3 localPosition
 		{
 			get { return PosicionLocal; }
@@ -75,12 +73,6 @@ namespace UnityEngine
 		{
 			get { return Padre==null ? RotacionLocal : Padre.rotation*RotacionLocal; }
 			set { RotacionLocal=Padre==null ? value : Quaternion.Inversa(Padre.rotation)*value; }
-		}
-
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation=Quaternion.Euler(value); }
 		}
 
 		/// <summary>
