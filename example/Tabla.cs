@@ -61,7 +61,7 @@ public static partial class Tabla
 
 	/// <summary>
 	/// An object with its parts: child objects (or lists of them), project scripts (their Type),
-	/// clips, and marks (Cuerpo, Inactivo, Texto, Auto...).
+	/// clips, and marks (Auto, Cuerpo, Textura, Escala, Posicion, Ajustar).
 	/// </summary>
 	static GameObject Objeto(string nombre,params object[] partes)
 	{
@@ -156,21 +156,6 @@ public static partial class Tabla
 	static Marca Cuerpo(float resistencia=0,bool gravedad=true)
 	{
 		return new Marca { Aplicar=o => { Rigidbody r=o.AddComponent<Rigidbody>(); r.drag=resistencia; r.useGravity=gravedad; } };
-	}
-
-	static Marca Inactivo()
-	{
-		return new Marca { Aplicar=o => o.active=false };
-	}
-
-	static Marca SinColisionador()
-	{
-		return new Marca { Aplicar=o => o.collider.enabled=false };
-	}
-
-	static Marca Texto(string texto)
-	{
-		return new Marca { Aplicar=o => o.GetComponent<TextMesh>().text=texto };
 	}
 
 	static Marca Textura(string nombre)
