@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the player loop that the host drives. It keeps the scene's objects,
 // the assets the host registered, and steps frames of a fixed length: Start of new scripts, then
 // FixedUpdate, Update, animations and their events, bodies, pending destroys and a pending level load.
+// A script on an inactive object starts once its object is active, as in Unity.
 // An exception in a script is printed and the frame goes on, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -226,19 +227,27 @@ namespace UnityEngine
 		public static void Paso()
 		{
 			TiempoTotal+=PasoTiempo;
+			List<MonoBehaviour> Inactivos=new List<MonoBehaviour>();
 			while (PorIniciar.Count>0)
 			{
 				List<MonoBehaviour> Nuevos=new List<MonoBehaviour>(PorIniciar);
 				PorIniciar.Clear();
 				foreach (MonoBehaviour m in Nuevos)
 				{
-					if (!m.Iniciado && !m.Destruido && m.gameObject!=null && !m.gameObject.Destruido)
+					if (m.Iniciado || m.Destruido || m.gameObject==null || m.gameObject.Destruido)
 					{
-						m.Iniciado=true;
-						Proteger(() => m.Llamar("Start",null),m.GetType().Name+".Start");
+						continue;
 					}
+					if (!m.gameObject.active)
+					{
+						Inactivos.Add(m);
+						continue;
+					}
+					m.Iniciado=true;
+					Proteger(() => m.Llamar("Start",null),m.GetType().Name+".Start");
 				}
 			}
+			PorIniciar.AddRange(Inactivos);
 			List<GameObject> Objetos=new List<GameObject>(Escena);
 			foreach (GameObject o in Objetos)
 			{
