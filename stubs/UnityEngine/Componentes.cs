@@ -103,18 +103,12 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass=1;
 		public float drag;
 		public bool useGravity=true;
 
 		public void AddRelativeForce(float x,float y,float z)
 		{
-			AddForce(transform.rotation*new Vector3(x,y,z));
-		}
-
-		public void AddForce(Vector3 fuerza)
-		{
-			velocity=velocity+fuerza*(Time.fixedDeltaTime/mass);
+			velocity=velocity+transform.rotation*new Vector3(x,y,z)*Time.fixedDeltaTime;
 		}
 
 		internal void Mover(float dt)

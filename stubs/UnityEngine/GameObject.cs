@@ -188,11 +188,6 @@ namespace UnityEngine
 			return Objeto.GetComponent<T>();
 		}
 
-		public void SendMessage(string metodo,object valor)
-		{
-			Objeto.SendMessage(metodo,valor);
-		}
-
 		/// <summary>
 		/// A copy of an engine component's state for Instantiate; scripts are copied by their fields.
 		/// </summary>
