@@ -219,9 +219,6 @@ public class GameManager : MonoBehaviour
 			CargarJugadoresSinglePlayer();
 			EstaJugando=true;
 		}
-		// Runs on every Start, so the local player's Fichas are reset to 20 each time this scene
-		// loads.
-		Jugadores[0].Fichas=20;
 		// PantallaMenu 0 means a fresh launch, which plays the intro. Any other value means a
 		// return from a game, which resumes the menu loop.
 		if (BotonesMenu.PantallaMenu==0)

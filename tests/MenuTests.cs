@@ -8,7 +8,7 @@ public class MenuTests
 	{
 		Partida p=new Partida();
 		Assert.Contains("Trainer (button, clip Trainer)",p.Mostrar());
-		Assert.Equal("20",Partida.Texto("CompraCerebros/Value"));
+		Assert.Equal("9",Partida.Texto("CompraCerebros/Value"));
 		Assert.NotNull(GameObject.Find("Sonidos: "));
 		Assert.Null(GameObject.Find("SocialGC"));
 

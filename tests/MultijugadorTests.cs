@@ -138,10 +138,10 @@ public class MultijugadorTests
 		Assert.Equal("000000007",Partida.Texto("FichasJugadores/Jugador"+Rival.Posicion+"/Animador/PuntosJuego"));
 
 		p.Pulsar("FichasJugadores/Jugador"+Rival.Posicion);
-		Assert.Equal("X20",Partida.Texto("BromasMenu/BromaPref/Por"));
+		Assert.Equal("X9",Partida.Texto("BromasMenu/BromaPref/Por"));
 		p.Pulsar("BromasMenu/BromaPref/Broma2");
 		Assert.Equal("Broma|G:1000|G:101|1",Ultimo());
-		Assert.Equal(19,Yo.Fichas);
+		Assert.Equal(8,Yo.Fichas);
 		p.Esperar(1);
 		Assert.Null(GameObject.Find("BromasMenu"));
 

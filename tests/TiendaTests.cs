@@ -30,7 +30,7 @@ public class TiendaTests
 		p.Pulsar("CompraCerebros");
 		p.Pulsar("CompraCerebros");
 		Assert.Equal(1,Cuantos("AlertaCompra"));
-		Assert.Equal("20",Partida.Texto("AlertaCompra/Alerta/Value"));
+		Assert.Equal("9",Partida.Texto("AlertaCompra/Alerta/Value"));
 
 		p.Pulsar("Compra1");
 		Assert.Contains("purchaseProduct "+Compras.PagoCerebrosCoins1,p.Salida.ToString());
@@ -38,8 +38,8 @@ public class TiendaTests
 		Assert.True(GameObject.Find("EsperandoCompra/Alerta").animation.IsPlaying("QuitarEspera"));
 		p.Esperar(1.1f);
 		Assert.Null(GameObject.Find("EsperandoCompra"));
-		Assert.Equal(20,GameManager.Jugadores[0].Fichas);
-		Assert.Equal("20",Partida.Texto("CompraCerebros/Value"));
+		Assert.Equal(9,GameManager.Jugadores[0].Fichas);
+		Assert.Equal("9",Partida.Texto("CompraCerebros/Value"));
 
 		// A second purchase while the first waiting alert is still going leaves one waiting alert,
 		// which keeps the offers open until CerrarEspera closes it.
@@ -55,7 +55,7 @@ public class TiendaTests
 		p.Pulsar("CerrarCompra");
 		p.Esperar(1.1f);
 		Assert.Null(GameObject.Find("AlertaCompra"));
-		Assert.Equal(20,GameManager.Jugadores[0].Fichas);
+		Assert.Equal(9,GameManager.Jugadores[0].Fichas);
 		p.SinErrores();
 	}
 
@@ -76,14 +76,14 @@ public class TiendaTests
 			p.Esperar(1.1f);
 			Assert.Null(GameObject.Find("EsperandoCompra"));
 		}
-		Assert.Equal(6455,Yo.Fichas);
-		Assert.Equal("6455",Partida.Texto("AlertaCompra/Alerta/Value"));
-		Assert.Equal("6455",Partida.Texto("CompraCerebros/Value"));
-		Assert.Equal(6455,PlayerPrefs.GetInt("IQShowFichas"));
+		Assert.Equal(9+6435,Yo.Fichas);
+		Assert.Equal(""+(9+6435),Partida.Texto("AlertaCompra/Alerta/Value"));
+		Assert.Equal(""+(9+6435),Partida.Texto("CompraCerebros/Value"));
+		Assert.Equal(9+6435,PlayerPrefs.GetInt("IQShowFichas"));
 
 		GameObject.Find("StoreKitObject").SendMessage("PurchaseRefund",Compras.PagoCerebrosCoins3);
-		Assert.Equal(6455-110,Yo.Fichas);
-		Assert.Equal(6455-110,PlayerPrefs.GetInt("IQShowFichas"));
+		Assert.Equal(9+6435-110,Yo.Fichas);
+		Assert.Equal(9+6435-110,PlayerPrefs.GetInt("IQShowFichas"));
 		p.SinErrores();
 	}
 
@@ -94,10 +94,10 @@ public class TiendaTests
 		p.Pulsar("Pantalla1/Game");
 		string Alerta=p.Mostrar("CompraJuego");
 		Assert.Contains("CompraJuego/Alerta/Juego [0]",Alerta);
-		Assert.Contains("CompraJuego/Alerta/Value: \"20\"",Alerta);
+		Assert.Contains("CompraJuego/Alerta/Value: \"9\"",Alerta);
 
 		p.Pulsar("ModeGame1");
-		Assert.Equal(20-GameManager.PrecioJuegos,GameManager.Jugadores[0].Fichas);
+		Assert.Equal(9-GameManager.PrecioJuegos,GameManager.Jugadores[0].Fichas);
 		Assert.True(Jugador.EstaDesbloqueado(0));
 		Assert.Contains("Pantalla1/Bloqueado [trns]",p.Mostrar("Pantalla1"));
 		Assert.NotNull(GameObject.Find("CompraRealizada"));
@@ -105,6 +105,9 @@ public class TiendaTests
 		Assert.Null(GameObject.Find("CompraJuego"));
 		Assert.Null(GameObject.Find("PrefabJuegoActual"));
 		Assert.Equal(3,BotonesMenu.PantallaMenu);
+		p.Pulsar("Atras");
+		p.Esperar(1);
+		Assert.Equal(""+(9-GameManager.PrecioJuegos),Partida.Texto("CompraCerebros/Value"));
 
 		// The next start reads the unlocks from the preferences.
 		GameManager.Juegos[0].Activado=false;
