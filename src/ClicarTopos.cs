@@ -68,8 +68,8 @@ public class ClicarTopos : MonoBehaviour {
                         Debug.Log("===========================>DESACTIVAMOS " + IdTopo);
                         NumeroClics++;
                         EliminarTopo();
-                        // After the third correct hit new targets are chosen before scoring, and
-                        // the counter resets for the next round.
+                        // After the third correct hit new targets are chosen before scoring, the
+                        // counter resets for the next round and the loop is left.
                         if (NumeroClics >= NumeroAciertos)
                         {
                             ToposManager.ToposSeleccion();
@@ -77,12 +77,17 @@ public class ClicarTopos : MonoBehaviour {
                             NumeroClics = 0;
                         }
                         Acierto++;
+                        if (NumeroClics == 0)
+                        {
+                            break;
+                        }
                     }
                 }
             }
             // Any face that matches none of the targets counts as a miss.
             if (Acierto == 0)
             {
+                NumeroClics = 0;
                 ToposManager.Fallo();
                 EliminarTopo();
             }

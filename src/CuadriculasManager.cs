@@ -208,12 +208,12 @@ public class CuadriculasManager : MonoBehaviour {
 		
 		for (i = 0; i < RndObjetos; i++) {
 			
-			ObjPos = Random.Range(1, Tamano * Tamano);
+			ObjPos = Random.Range(1, Tamano * Tamano + 1);
 			
 			// Retries until the cell holds no object yet; ReiniciaArray zeroed the old round's
 			// marks.
 			while(Utiles.inarray(ObjPos, ArrayObjeto, false))
-				ObjPos = Random.Range(1, Tamano * Tamano);
+				ObjPos = Random.Range(1, Tamano * Tamano + 1);
 
 			Debug.Log("ObjPos ====================  " + ObjPos);
 			

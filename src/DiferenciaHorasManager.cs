@@ -118,15 +118,15 @@ public class DiferenciaHorasManager : MonoBehaviour {
 		Posibles [1] = MinTiempo2;
 
 		// Calculamos las otras  2 opciones falsas
-		int NumFalso1 = Random.Range (MinTiempo2-MaxTiempo, MinTiempo2+MaxTiempo);
+		int NumFalso1 = (Random.Range (MinTiempo2-MaxTiempo, MinTiempo2+MaxTiempo) + MaxMinutos) % MaxMinutos;
 		while(Utiles.inarray(NumFalso1,Posibles,false)){
-			NumFalso1 = Random.Range (MinTiempo2-MaxTiempo, MinTiempo2+MaxTiempo);
+			NumFalso1 = (Random.Range (MinTiempo2-MaxTiempo, MinTiempo2+MaxTiempo) + MaxMinutos) % MaxMinutos;
 		}
 		Posibles [2] = NumFalso1;
 		
-		int NumFalso2 = Random.Range (MinTiempo2-MaxTiempo, MinTiempo2+MaxTiempo);
+		int NumFalso2 = (Random.Range (MinTiempo2-MaxTiempo, MinTiempo2+MaxTiempo) + MaxMinutos) % MaxMinutos;
 		while(Utiles.inarray(NumFalso2,Posibles,false)){
-			NumFalso2 = Random.Range (MinTiempo2-MaxTiempo, MinTiempo2+MaxTiempo);
+			NumFalso2 = (Random.Range (MinTiempo2-MaxTiempo, MinTiempo2+MaxTiempo) + MaxMinutos) % MaxMinutos;
 		}
 		Posibles [3] = NumFalso2;
 

@@ -1279,6 +1279,7 @@ public class GameManager : MonoBehaviour
 		GameObject mc=GameObject.Find("Main Camera2");
 		if (FichasJugadores!=null)
 		{
+			FichasJugadores.name="FichasJugadoresAnteriores";
 			Destroy(FichasJugadores.gameObject);
 		}
 		FichasJugadores=(GameObject)Instantiate(Prefab,Posicion,Quaternion.Euler(Rotacion));

@@ -308,7 +308,7 @@ public class MovimientoJuegos : MonoBehaviour {
                 JuegosEnArray[i] = NumAleatorioJuego;
 
                 GameObject.Find("Pantalla" + (i + 1)).renderer.material.color = new Color(0.27F, 0.27F, 0.27F, 1);
-                GameObject.Find("Pantalla" + (i + 1)).renderer.material.mainTexture = (Texture2D)Resources.Load("Texturas/Menu/Juegos/" + GameManager.Juegos[NumAleatorioJuego]);
+                GameObject.Find("Pantalla" + (i + 1)).renderer.material.mainTexture = (Texture2D)Resources.Load("Texturas/Menu/Juegos/" + GameManager.Juegos[NumAleatorioJuego].Id);
 				GameObject.Find("Pantalla" + (i + 1)).transform.Find("Game").collider.enabled = false;
             }
         }

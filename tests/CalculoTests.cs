@@ -410,6 +410,21 @@ public class CalculoTests
 		p.SinErrores();
 	}
 
+	[Fact]
+	public void DiferenciaHorasTodasLasOpcionesSonHorasDelDia()
+	{
+		Partida p=Partida.Empezar("DiferenciaHoras");
+		for (int Ronda=0;Ronda<40;Ronda++)
+		{
+			for (int i=1;i<=3;i++)
+			{
+				Assert.Matches("^([01][0-9]|2[0-3]):[0-5][0-9]$",Partida.Texto("PrefabJuegoActual/"+i+"/"+i+"txt"));
+			}
+			p.Pulsar(Opciones()[0]);
+		}
+		p.SinErrores();
+	}
+
 	// ContarMonedas (16): coins "1x" in box 1 and "2x" in box 2, worth by their texture 1, 2, 5,
 	// 10, 25 or 50; click the box worth more.
 

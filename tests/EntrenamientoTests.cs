@@ -91,6 +91,24 @@ public class EntrenamientoTests
 	}
 
 	[Fact]
+	public void EnLaSegundaPartidaLasFichasMuestranLosPuntosDeCadaJugadorDesdeLaCuentaAtras()
+	{
+		Partida p=EmpezarSumar();
+		p.Esperar(80);
+		Assert.Equal(3,BotonesMenu.PantallaMenu);
+		p.Pulsar("Pantalla4/Game");
+		p.Esperar(2);
+		foreach (Jugador J in GameManager.Jugadores)
+		{
+			string Ficha="FichasJugadores/Jugador"+J.Posicion+"/Animador/";
+			Assert.Equal(J.PuntuacionJuegoActual.ToString("000000000"),Partida.Texto(Ficha+"PuntosJuego"));
+			Assert.Equal(J.PuntuacionTotalActual.ToString("000000000"),Partida.Texto(Ficha+"PuntosGeneral"));
+			Assert.Equal(""+J.Posicion,Partida.Texto(Ficha+"Posicion"));
+		}
+		p.SinErrores();
+	}
+
+	[Fact]
 	public void UnAciertoSumaLosPuntosDeLaDificultadMasLaRachaEnLosJuegosCombo()
 	{
 		new Partida();

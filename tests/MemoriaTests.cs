@@ -125,6 +125,21 @@ public class MemoriaTests
 		p.SinErrores();
 	}
 
+	[Fact]
+	public void CuadriculaTambienPoneObjetosEnLaUltimaCelda()
+	{
+		Partida p=Partida.Empezar("Cuadricula",3.3f);
+		bool Ultima=false;
+		for (int i=0;i<10 && !Ultima;i++)
+		{
+			Ultima=CeldasOcupadas().Contains(""+Piezas("","PrefabJuegoActual/Botones").Count);
+			AcertarCuadricula(p);
+			p.Esperar(0.6f);
+		}
+		Assert.True(Ultima);
+		p.SinErrores();
+	}
+
 	// AgujeroNegro (10)
 
 	/// <summary>

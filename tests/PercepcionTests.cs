@@ -225,6 +225,16 @@ public class PercepcionTests
 		}
 		Assert.Equal(2*7,Yo.PuntuacionJuegoActual);
 
+		Fallar(p);
+		Assert.Equal(0,Yo.PuntuacionJuegoActual);
+		p.SinErrores();
+	}
+
+	/// <summary>
+	/// Waits for a mole with no target face and hits it.
+	/// </summary>
+	static void Fallar(Partida p)
+	{
 		Transform Otro=Topo(false,new List<string>());
 		for (int i=0;i<50 && Otro==null;i++)
 		{
@@ -232,9 +242,30 @@ public class PercepcionTests
 			Otro=Topo(false,new List<string>());
 		}
 		p.Pulsar("PrefabJuegoActual/"+Otro.name+"/Cara");
-		Assert.Equal(0,Yo.PuntuacionJuegoActual);
+	}
+
+	[Fact]
+	public void ToposCadaTandaPuntuaTrasTresGolpesSuyosTambienTrasUnFallo()
+	{
+		// With seed 3 a set is drawn that holds the face just hit again, later in its list.
+		Partida p=Jugar(2,2,3);
+		List<string> Golpeadas=new List<string>();
+		Golpear(p,Golpeadas);
+		Fallar(p);
+		for (int Tanda=0;Tanda<6;Tanda++)
+		{
+			int Antes=Yo.PuntuacionJuegoActual;
+			Golpeadas.Clear();
+			Golpear(p,Golpeadas);
+			Golpear(p,Golpeadas);
+			Assert.Equal(Antes,Yo.PuntuacionJuegoActual);
+			Golpear(p,Golpeadas);
+			Assert.True(Yo.PuntuacionJuegoActual>Antes);
+		}
 		p.SinErrores();
 	}
+
+	static int SemillaTopos=6;
 
 	[Fact]
 	public void ToposCadaTandaTraeUnaCaraPorGolpearYLaGolpeadaSeOscurece()
