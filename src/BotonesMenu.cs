@@ -236,7 +236,6 @@ public class BotonesMenu : MonoBehaviour{
 				ModoElegido = "MirandoPuntuacion";
 				GameObject.Find("Main Camera").transform.position=new Vector3(11, 0,0);
 			}
-			GuardadoGameCenter();
 			IsLoaded=false;
 		
 		}
@@ -293,7 +292,6 @@ public class BotonesMenu : MonoBehaviour{
 				Debug.Log("AKI 8");
 
 			}
-			GuardadoGameCenter();
 			IsLoaded=false;
 		
 		}
@@ -317,14 +315,14 @@ public class BotonesMenu : MonoBehaviour{
 				// round.
 				if(GameManager.CategoriaActual=="Calculo" || GameManager.TipoJuego=="Entrenamiento"){
 					Debug.Log("FINAL JUEGO GAMECENTER");
-					GameCenterBinding.reportScore(GameManager.Jugadores[0].PuntuacionTotalActual, "BBShowTotal");
+					GameCenterBinding.reportScore(GameManager.Jugadores[0].PuntuacionTotalActual+GameManager.Jugadores[0].PuntuacionJuegoActual, "BBShowTotal");
 				}
 			}else{
 				Debug.Log("NOFREEGAMe");
 				GameCenterBinding.reportScore(GameManager.Jugadores[0].PuntuacionJuegoActual, "BBShowDeluxe"+GameManager.CategoriaActual);
 				if(GameManager.CategoriaActual=="Calculo" || GameManager.TipoJuego=="Entrenamiento"){
 					Debug.Log("FINAL JUEGO GAMECENTER");
-					GameCenterBinding.reportScore(GameManager.Jugadores[0].PuntuacionTotalActual, "BBShowDeluxeTotal");
+					GameCenterBinding.reportScore(GameManager.Jugadores[0].PuntuacionTotalActual+GameManager.Jugadores[0].PuntuacionJuegoActual, "BBShowDeluxeTotal");
 				}
 			}
 		}else{

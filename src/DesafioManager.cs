@@ -9,8 +9,7 @@ public class DesafioManager : MonoBehaviour
 	public static Desafio[] Desafios = new Desafio[25];
 
 	/// <summary>
-	/// Previous score the thresholds are compared against; an achievement fires only when a
-	/// threshold lies strictly between this value and the new score.
+	/// The last score given to UpdateScore, of whatever type; the thresholds are not judged on it.
 	/// </summary>
 	public static int Score = 0;
 
@@ -18,8 +17,6 @@ public class DesafioManager : MonoBehaviour
 	/// Crear los logros que posteriormente usaremos en la aplicación.
 	/// </summary>
 	public static void CrearDesafios(){
-		// Resetting here means every threshold below the first reported score can fire again, so
-		// PlayerPrefs is what stops repeats.
 		Score = 0;
 		// Both branches fill the same 25 slots in the same order; only the identifiers differ, so
 		// the free and full versions report to separate achievement sets.
@@ -100,10 +97,9 @@ public class DesafioManager : MonoBehaviour
 		float PosZ = 0;
 		// Assumes CrearDesafios has run; otherwise every slot is null and reading puntos throws.
 		for(int i = 0;i<Desafios.Length;i++){
-			// Both comparisons are strict: a score exactly equal to the threshold does not unlock
-			// it, and a previous score equal to it blocks it. For example, with threshold 450,
-			// going from 400 to 451 unlocks it, but going from 450 to 900 does not.
-			if(Score2>Desafios[i].puntos && Score<Desafios[i].puntos && Tipo==Desafios[i].tipo){
+			// Each type's thresholds are judged on that type's score alone, and strictly: with
+			// threshold 450, a Memoria score of 451 unlocks it and one of 450 does not.
+			if(Score2>Desafios[i].puntos && Tipo==Desafios[i].tipo){
 				Debug.Log(""+Score2+">"+Desafios[i].puntos+" && "+Score+"<"+Desafios[i].puntos);
 				// A key that is already stored means the achievement was unlocked before, so it is
 				// neither reported nor shown again.
@@ -117,8 +113,6 @@ public class DesafioManager : MonoBehaviour
 				}
 			}
 		}
-		// Stored even when nothing unlocked, so the next call measures from this score whatever
-		// the type was.
 		Score = Score2;
 	}
 
@@ -151,8 +145,6 @@ public class DesafioManager : MonoBehaviour
 	/// </summary>
 	/// <param name="Score2">Nueva puntuación.</param>
 	public static void SetScore(int Score2){
-		// Lets callers move the baseline without reporting anything; thresholds at or below the
-		// value set here cannot fire until it is lowered.
 		Score = Score2;
 	}
 	

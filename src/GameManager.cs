@@ -1931,6 +1931,7 @@ public class GameManager : MonoBehaviour
 		Destroy(GameObject.Find("PrefabJuegoActual"));
 		DesafioManager.UpdateScore(Jugadores[0].PuntuacionJuegoActual,CategoriaActual);
 		DesafioManager.UpdateScore(Jugadores[0].PuntuacionTotalActual,"Total");
+		BotonesMenu.GuardadoGameCenter();
 		Debug.Log("===============================================");
 		Debug.Log("===============================================");
 

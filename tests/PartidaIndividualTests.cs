@@ -30,6 +30,7 @@ public class PartidaIndividualTests
 	public void UnaPartidaJuegaLasCuatroCategoriasNombraAlGanadorYVuelveAlMenu()
 	{
 		Partida p=new Partida();
+		GameCenterBinding.IniciarSesion("G:7");
 		p.Pulsar("SinglePlayer");
 		Assert.Equal("SinglePlayer",GameManager.TipoJuego);
 		Assert.Equal("SinglePlayerExit",Motor.ComponenteSiHay<Animation>(GameObject.Find("SinglePlayer")).UltimoClip);
@@ -55,6 +56,9 @@ public class PartidaIndividualTests
 		Assert.Equal(new[] { "Percepcion","Logica","Memoria","Calculo" },Jugados.ConvertAll(j => j.Split('/')[0]).ToArray());
 		Assert.NotNull(Totales);
 		Assert.True(System.Array.Exists(Totales,t => t>0));
+		// Each game's score goes to its own category's board, and the total with the last game in it.
+		Assert.Equal(new[] { "BBShowPercepcion","BBShowLogica","BBShowMemoria","BBShowCalculo","BBShowTotal" },GameCenterBinding.Puntuaciones.ConvertAll(s => s.Split('=')[0]).ToArray());
+		Assert.Equal("BBShowTotal="+Totales[0],GameCenterBinding.Puntuaciones[4]);
 		Assert.Equal(1,BotonesMenu.PantallaMenu);
 		Assert.Contains("SinglePlayer (button, clip SinglePlayer)",p.Mostrar());
 		p.SinErrores();
@@ -70,7 +74,8 @@ public class PartidaIndividualTests
 		p.Esperar(4);
 		Assert.Null(GameObject.Find("AlertDesafio(Clone)"));
 
-		DesafioManager.SetScore(0);
+		// Each type is judged on its own score, whatever score came before it.
+		DesafioManager.UpdateScore(2000,"Total");
 		DesafioManager.UpdateScore(950,"Calculo");
 		Assert.Equal(new[] { "BBShowCalculo100","BBShowCalculo210" },GameCenterBinding.Logros.ToArray());
 		DesafioManager.UpdateScore(450,"Memoria");
@@ -89,7 +94,7 @@ public class PartidaIndividualTests
 		p.Pulsar("Trainer");
 		JugarSumar(100,p).Esperar(5);
 		Assert.Equal(2,GameCenterBinding.Puntuaciones.Count);
-		Assert.StartsWith("BBShowCalculo=",GameCenterBinding.Puntuaciones[0]);
+		Assert.Equal("BBShowCalculo=100",GameCenterBinding.Puntuaciones[0]);
 		Assert.Equal("BBShowTotal=100",GameCenterBinding.Puntuaciones[1]);
 		p.SinErrores();
 	}
