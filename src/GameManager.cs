@@ -94,6 +94,7 @@ public class GameManager : MonoBehaviour
 
 	public static bool EnviadoMutiplayer=false;
 	public static bool EstaJugando=false;
+	static bool EventosAdjuntos=false;
 
 
 	public static bool FreeGame=true;
@@ -232,9 +233,12 @@ public class GameManager : MonoBehaviour
 		}
 
 		//ADJUNTAMOS
+		// The events outlive the GameManager that each Menu load destroys, and the handlers use
+		// only static state, so they are attached on the first Start alone.
+		if (!EventosAdjuntos)
+		{
+		EventosAdjuntos=true;
 		GameKitManager.peerConnected -= onPeerConnected;
-		// Unsubscribing before subscribing keeps each handler attached once, even when Start runs
-		// again after a scene reload. Without it the events would fire repeatedly.
 		GameKitManager.peerDisconnected -= onPeerDisconnect;
 		GameKitManager.peerPickerCancelled -= onPeerPickerCanceled;
 		GameKitManager.peerBecameAvailable -= peerBecameAvailable;
@@ -267,6 +271,7 @@ public class GameManager : MonoBehaviour
 		GameCenterMultiplayerManager.matchmakerCancelled += matchmakerCancelled;
 		GameCenterMultiplayerManager.playerConnectionFailed += playerConnectionFailed;
 		GameCenterMultiplayerManager.inviteRequestWasReceived += inviteRequestWasReceived;
+		}
 		
 		Compras.ActualizarValorCerebros();
 		
@@ -715,6 +720,7 @@ public class GameManager : MonoBehaviour
 		}
 		GameObject PrefabBroma=(GameObject)Instantiate(RecursoBroma,new Vector3(PosicionPrefabsJuegos.x,0,2),Quaternion.Euler(0f,0 ,0f));
 		PrefabBroma.name="Broma"+IdBroma;
+		Jugadores[0].Broma=IdBroma;
 		
 	
 			Debug.Log("Entro Por Akiiiiii------------");

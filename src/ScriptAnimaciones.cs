@@ -324,6 +324,7 @@ public class ScriptAnimaciones : MonoBehaviour
         string Mens;
         Mens=Mens="FinBroma|" + GameManager.Jugadores[0].IdentificadorMutiplayer;
         GameManager.SendMessageMultiplayer(Mens);
+        GameManager.Jugadores[0].Broma=0;
         Destroy(transform.parent.gameObject);
     }
 }

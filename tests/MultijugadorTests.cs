@@ -90,6 +90,20 @@ public class MultijugadorTests
 	}
 
 	[Fact]
+	public void TrasVolverAlMenuUnaNuevaPartidaSeAnunciaUnaSolaVez()
+	{
+		Partida p=new Partida();
+		BotonesMenu.CargarMenuIniciado();
+		p.Esperar(1);
+		BotonesMenu.CargarMenuIniciado();
+		p.Esperar(1);
+		GameCenterBinding.IniciarSesion("G:100");
+		Assert.True(Anfitrion.Ejecutar("match 1"));
+		Assert.Single(Enviados);
+		p.SinErrores();
+	}
+
+	[Fact]
 	public void AlAcabarTodosLosHumanosElServidorPasaALaSiguienteCategoria()
 	{
 		Partida p=Emparejar("G:1000");
@@ -150,12 +164,16 @@ public class MultijugadorTests
 		Recibir("Broma|G:101|G:1000|5");
 		Assert.NotNull(GameObject.Find("Broma5"));
 		Assert.Equal(5,Rival.Broma);
+		Recibir("Broma|G:101|G:1000|4");
+		Assert.Null(GameObject.Find("Broma4"));
 		p.Esperar(1);
 		Assert.Equal(100-6*7,Yo.PuntuacionJuegoActual);
 		Assert.Contains("SetPuntos|G:1000|58",Enviados);
 		p.Esperar(1.5f);
-		Assert.Contains("FinBroma|G:1000",Enviados);
+		Assert.Single(Enviados.FindAll(m => m=="FinBroma|G:1000"));
 		Assert.Null(GameObject.Find("Broma5"));
+		Recibir("Broma|G:101|G:1000|2");
+		Assert.NotNull(GameObject.Find("Broma2"));
 		Recibir("FinBroma|G:101");
 		Assert.Equal(0,Rival.Broma);
 
