@@ -660,4 +660,23 @@ public class CalculoTests
 		}
 		p.SinErrores();
 	}
+
+	/// <summary>
+	/// The level change restarts the round inside the answer's last tap, so the tiles tapped stay
+	/// hidden beside the new ones of their names: each tile on screen still takes a click by path.
+	/// </summary>
+	[Fact]
+	public void CombinacionesTrasCambiarDeNivelCadaFichaVistaSePulsaPorSuRuta()
+	{
+		Partida p=Partida.Empezar("Combinaciones");
+		while (GameManager.Jugadores[0].MiDificultad=="Facil")
+		{
+			Tocar(p,QueSumen(Numeros("Val"),Objetivo()));
+		}
+		foreach (string Ficha in Numeros("Val").Keys)
+		{
+			p.Pulsar("PrefabJuegoActual/"+Ficha);
+		}
+		p.SinErrores();
+	}
 }

@@ -158,22 +158,27 @@ namespace UnityEngine
 			{
 				nombre=nombre.Substring(1);
 			}
-			int Barra=nombre.IndexOf('/');
-			string Primero=Barra<0 ? nombre : nombre.Substring(0,Barra);
-			foreach (GameObject o in Escena)
+			return Buscar(Escena.ConvertAll(o => o.transform),nombre);
+		}
+
+		/// <summary>
+		/// The first step of the path among those objects, then the rest under it: each step looks
+		/// through every object of that name and takes an active one where the rest is found.
+		/// </summary>
+		static GameObject Buscar(IEnumerable<Transform> objetos,string ruta)
+		{
+			int Barra=ruta.IndexOf('/');
+			string Primero=Barra<0 ? ruta : ruta.Substring(0,Barra);
+			foreach (Transform t in objetos)
 			{
-				if (o.name!=Primero || !o.active || o.Destruido)
+				if (t.name!=Primero || !t.gameObject.active || t.gameObject.Destruido)
 				{
 					continue;
 				}
-				if (Barra<0)
+				GameObject o=Barra<0 ? t.gameObject : Buscar(t.Hijos,ruta.Substring(Barra+1));
+				if (o!=null)
 				{
 					return o;
-				}
-				Transform t=o.transform.Find(nombre.Substring(Barra+1));
-				if (t!=null && t.gameObject.active)
-				{
-					return t.gameObject;
 				}
 			}
 			return null;
