@@ -64,6 +64,23 @@ public class PartidaIndividualTests
 		p.SinErrores();
 	}
 
+	/// <summary>
+	/// Back from a training game the menu reloads; SinglePlayer tapped in the very next frame finds
+	/// the new scene's scripts started, as in Unity, and the match plays.
+	/// </summary>
+	[Fact]
+	public void SinglePlayerNadaMasRecargarseElMenuJuegaLaPartida()
+	{
+		Partida p=JugarSumar(0);
+		p.Esperar(18);
+		p.Pulsar("Atras");
+		p.Pulsar("SinglePlayer");
+		p.Esperar(30);
+		Assert.Equal("SinglePlayer",GameManager.TipoJuego);
+		Assert.Equal("Jugando",GameManager.Estado);
+		p.SinErrores();
+	}
+
 	[Fact]
 	public void UnaPuntuacionQuePasaUnUmbralMuestraElDesafioYLoPublicaUnaVez()
 	{

@@ -227,11 +227,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame of PasoTiempo seconds.
+		/// Start of the new scripts whose objects are active: first thing in a frame, and before a
+		/// click.
 		/// </summary>
-		public static void Paso()
+		static void Iniciar()
 		{
-			TiempoTotal+=PasoTiempo;
 			List<MonoBehaviour> Inactivos=new List<MonoBehaviour>();
 			while (PorIniciar.Count>0)
 			{
@@ -253,6 +253,15 @@ namespace UnityEngine
 				}
 			}
 			PorIniciar.AddRange(Inactivos);
+		}
+
+		/// <summary>
+		/// One frame of PasoTiempo seconds.
+		/// </summary>
+		public static void Paso()
+		{
+			TiempoTotal+=PasoTiempo;
+			Iniciar();
 			List<GameObject> Objetos=new List<GameObject>(Escena);
 			foreach (GameObject o in Objetos)
 			{
@@ -346,11 +355,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A click: OnMouseDown to an active object whose collider is enabled. False when the object
-		/// takes no click.
+		/// A click: OnMouseDown to an active object whose collider is enabled, once the new scripts
+		/// have started, as in Unity. False when the object takes no click.
 		/// </summary>
 		public static bool Pulsar(GameObject o)
 		{
+			Iniciar();
 			if (o==null || !o.active || !o.collider.enabled)
 			{
 				return false;
