@@ -6,8 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// The host: plays the engine's part for the game's scripts. It builds the "Menu" scene from the
-/// table, steps frames, and carries out one command a line: click, wait, drag, show, match, peer,
-/// quit.
+/// table, steps frames, and carries out one command a line: click, wait, drag, show, where, match,
+/// peer, quit.
 /// </summary>
 public static class Anfitrion
 {
@@ -48,6 +48,9 @@ public static class Anfitrion
 				break;
 			case "show":
 				Motor.Escribir(Mostrar(Resto));
+				break;
+			case "where":
+				Motor.Escribir(Mostrar(Resto,true));
 				break;
 			case "match":
 				Partida((int)Numero(Resto));
@@ -118,10 +121,11 @@ public static class Anfitrion
 	}
 
 	/// <summary>
-	/// The texts of the TextMeshes and the names of the textures under an object, or in the whole
-	/// scene, one active object a line.
+	/// The texts of the TextMeshes, the names of the textures, the buttons and the colours other
+	/// than white under an object, or in the whole scene, one active object a line; or, with donde,
+	/// the places of those objects.
 	/// </summary>
-	public static string Mostrar(string nombre)
+	public static string Mostrar(string nombre,bool donde=false)
 	{
 		StringBuilder Texto=new StringBuilder();
 		if (nombre!="")
@@ -131,7 +135,7 @@ public static class Anfitrion
 			{
 				return "No object "+nombre+" on screen";
 			}
-			Describir(o.transform,Ruta(o.transform),Texto);
+			Describir(o.transform,Ruta(o.transform),Texto,donde);
 		}
 		else
 		{
@@ -139,7 +143,7 @@ public static class Anfitrion
 			{
 				if (o.transform.parent==null)
 				{
-					Describir(o.transform,o.name,Texto);
+					Describir(o.transform,o.name,Texto,donde);
 				}
 			}
 		}
@@ -166,12 +170,13 @@ public static class Anfitrion
 		return t.parent==null ? t.name : Ruta(t.parent)+"/"+t.name;
 	}
 
-	static void Describir(Transform t,string ruta,StringBuilder Texto)
+	static void Describir(Transform t,string ruta,StringBuilder Texto,bool donde)
 	{
 		if (!t.gameObject.active)
 		{
 			return;
 		}
+		int Inicio=Texto.Length;
 		TextMesh Malla=Motor.ComponenteSiHay<TextMesh>(t.gameObject);
 		Renderer Dibujo=Motor.ComponenteSiHay<Renderer>(t.gameObject);
 		if (Malla!=null && Malla.text!="")
@@ -188,10 +193,41 @@ public static class Anfitrion
 			Texto.Append(ruta+" (button"+(t.gameObject.collider.enabled ? "" : ", takes no click")
 				+(Clips!=null && Clips.UltimoClip!=null ? ", clip "+Clips.UltimoClip : "")+")\n");
 		}
+		if (Dibujo!=null && Dibujo.material.color!=Color.white)
+		{
+			Color c=Dibujo.material.color;
+			Texto.Append(ruta+" {"+Numeros(c.r,c.g,c.b)+"}\n");
+		}
+		if (donde && Texto.Length>Inicio)
+		{
+			Texto.Length=Inicio;
+			Lugar(t,ruta,Texto);
+		}
 		foreach (Transform Hijo in t)
 		{
-			Describir(Hijo,ruta+"/"+Hijo.name,Texto);
+			Describir(Hijo,ruta+"/"+Hijo.name,Texto,donde);
 		}
+	}
+
+	/// <summary>
+	/// The object's place: its world position, its turn about z when turned, and its scale when
+	/// not 1 (negative x when mirrored).
+	/// </summary>
+	static void Lugar(Transform t,string ruta,StringBuilder Texto)
+	{
+		Vector3 p=t.position;
+		Vector3 e=t.localScale;
+		float Giro=t.rotation.eulerAngles.z;
+		Texto.Append(ruta+" at ("+Numeros(p.x,p.y,p.z)+")"+(Giro!=0 ? " turned "+Numeros(Giro) : "")
+			+(e.x!=1 || e.y!=1 || e.z!=1 ? " scale ("+Numeros(e.x,e.y,e.z)+")" : "")+"\n");
+	}
+
+	/// <summary>
+	/// Numbers to two decimals, with commas between.
+	/// </summary>
+	static string Numeros(params float[] valores)
+	{
+		return string.Join(",",Array.ConvertAll(valores,v => (Math.Round(v,2)+0).ToString(CultureInfo.InvariantCulture)));
 	}
 
 	/// <summary>
