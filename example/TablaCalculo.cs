@@ -20,9 +20,11 @@ public static partial class Tabla
 		Prefab("Prefabs/Escenas/Calculo/Sumar",() => Objeto("Sumar",typeof(SumarManager),Objeto("Tiempo"),Objeto("Resultado",typeof(Resultado)),Teclas()));
 		Prefab("Prefabs/Calculo/Sumar/SumaTxt",() => Objeto("SumaTxt"));
 		// The clock: the minute hand is dragged (rays from the camera hit its box), the hour hand
-		// follows.
-		Prefab("Prefabs/Escenas/Calculo/RestarHoras",() => Objeto("RestarHoras",typeof(RestarHorasManager),Objeto("Tiempo"),Objeto("ManillaHora"),
-			Objeto("ManillaMinutos",typeof(MoverMinutos),typeof(BoxCollider),Escala(4,4)),Objeto("Reto",Objeto("Rmenos"),Objeto("Rmas")),Objeto("Txt"),
+		// follows. The hands and the signs have art, so the host's show and where list them.
+		Prefab("Prefabs/Escenas/Calculo/RestarHoras",() => Objeto("RestarHoras",typeof(RestarHorasManager),Objeto("Tiempo"),
+			Objeto("ManillaHora",Textura("Calculo/RestarHoras/ManillaHora")),
+			Objeto("ManillaMinutos",typeof(MoverMinutos),typeof(BoxCollider),Escala(4,4),Textura("Calculo/RestarHoras/ManillaMinutos")),
+			Objeto("Reto",Objeto("Rmenos",Textura("Calculo/RestarHoras/Rmenos")),Objeto("Rmas",Textura("Calculo/RestarHoras/Rmas"))),Objeto("Txt"),
 			Objeto("BotonComprobar",typeof(BotonComprobar))));
 		Prefab("Prefabs/Escenas/Calculo/QuitarBloques",() => Objeto("QuitarBloques",typeof(QuitarBloquesManager),Objeto("Tiempo"),Objeto("TxtReto")));
 		Prefab("Prefabs/Calculo/QuitarBloques/Cubo",() => Objeto("Cubo",typeof(BotonQuitarBloques),Objeto("NumTxt")));

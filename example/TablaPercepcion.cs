@@ -38,7 +38,7 @@ public static partial class Tabla
 		Prefab("Prefabs/Escenas/Percepcion/Trileros",() => Objeto("Trileros",typeof(TrilerosManager),Objeto("Tiempo"),
 			MarcasTrileros("Sphere"),MarcasTrileros("WayReset"),
 			Varios(0,8,i => Objeto(i+"Cube"+LetrasTrileros[i],typeof(BotonTrilero),Cuerpo(20,false)))));
-		Prefab("Prefabs/Percepcion/Trileros/Perla",() => Objeto("Perla"));
+		Prefab("Prefabs/Percepcion/Trileros/Perla",() => Objeto("Perla",Textura("Percepcion/Trileros/Perla")));
 
 		Prefab("Prefabs/Escenas/Percepcion/UnoRepetido",() => Objeto("UnoRepetido",typeof(UnoRepetidoManager),Objeto("Tiempo")));
 		Prefab("Prefabs/Percepcion/UnoRepetido/TopoRepetido",() => Objeto("TopoRepetido",typeof(ClicarRepetirUno),Objeto("Cara")));
