@@ -12,12 +12,7 @@ public class MenuTests
 		Assert.Equal("9",Partida.Texto("CompraCerebros/Value"));
 		Assert.NotNull(GameObject.Find("Sonidos: "));
 		Assert.Null(GameObject.Find("SocialGC"));
-		HashSet<int> Juegos=new HashSet<int>();
-		for (int i=1;i<=16;i++)
-		{
-			Juegos.Add(int.Parse(GameObject.Find("Pantalla"+i).renderer.material.mainTexture.name));
-		}
-		Assert.Equal(16,Juegos.Count);
+		Assert.Equal(16,new HashSet<int>(Partida.Pantallas().ConvertAll(int.Parse)).Count);
 
 		p.Pulsar("Trainer");
 		p.Esperar(1);

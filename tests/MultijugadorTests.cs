@@ -42,19 +42,6 @@ public class MultijugadorTests
 		Assert.True(Anfitrion.Ejecutar("peer "+mensaje));
 	}
 
-	/// <summary>
-	/// The texture names of the sixteen screens, as they show now.
-	/// </summary>
-	static List<string> Pantallas()
-	{
-		List<string> Lista=new List<string>();
-		for (int i=1;i<=16;i++)
-		{
-			Lista.Add(GameObject.Find("Pantalla"+i).renderer.material.mainTexture.name);
-		}
-		return Lista;
-	}
-
 	[Fact]
 	public void UnaPartidaDeDosSeAnunciaEligeServidorYEmpiezaConLosJuegosDelServidor()
 	{
@@ -79,13 +66,13 @@ public class MultijugadorTests
 		Assert.Null(GameObject.Find("MultiLoad"));
 		Assert.Equal("MultiPlayer",GameManager.TipoJuego);
 		Assert.Equal("Percepcion",GameManager.CategoriaActual);
-		Assert.Equal(new List<string> { "1","2","3","9","12","13","17","23" },Pantallas().GetRange(0,8));
+		Assert.Equal(new List<string> { "1","2","3","9","12","13","17","23" },Partida.Pantallas().GetRange(0,8));
 		MovimientoJuegos.IniciarSeleccionJuego();
-		for (int i=0;i<100 && Pantallas().FindAll(t => t!="trns").Count>1;i++)
+		for (int i=0;i<100 && Partida.Pantallas().FindAll(t => t!="trns").Count>1;i++)
 		{
 			p.Esperar(0.1f);
 		}
-		Assert.Equal(new List<string> { "13" },Pantallas().FindAll(t => t!="trns"));
+		Assert.Equal(new List<string> { "13" },Partida.Pantallas().FindAll(t => t!="trns"));
 		p.SinErrores();
 	}
 
@@ -127,11 +114,11 @@ public class MultijugadorTests
 		p.Esperar(12);
 		Assert.Equal(35,GameManager.Jugadores[1].PuntuacionTotalActual);
 		Assert.Equal("00035",Partida.Texto("ObjPlato/Pulsador2/PuntuacionGlobal"));
-		for (int i=0;i<100 && Pantallas()[0]!="5";i++)
+		for (int i=0;i<100 && Partida.Pantallas()[0]!="5";i++)
 		{
 			p.Esperar(0.1f);
 		}
-		Assert.Equal(new List<string> { "5","8","18","20","21","25" },Pantallas().GetRange(0,6));
+		Assert.Equal(new List<string> { "5","8","18","20","21","25" },Partida.Pantallas().GetRange(0,6));
 		Assert.Equal(4,BotonesMenu.PantallaMenu);
 		p.SinErrores();
 	}

@@ -110,6 +110,19 @@ public class Partida
 		return GameManager.Jugadores[0].PuntuacionJuegoActual;
 	}
 
+	/// <summary>
+	/// The texture names of the sixteen screens, as they show now.
+	/// </summary>
+	public static List<string> Pantallas()
+	{
+		List<string> Lista=new List<string>();
+		for (int i=1;i<=16;i++)
+		{
+			Lista.Add(GameObject.Find("Pantalla"+i).renderer.material.mainTexture.name);
+		}
+		return Lista;
+	}
+
 	public void Pulsar(string nombre)
 	{
 		Assert.True(Anfitrion.Pulsar(nombre),nombre+" took no click");
