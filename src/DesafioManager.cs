@@ -9,15 +9,9 @@ public class DesafioManager : MonoBehaviour
 	public static Desafio[] Desafios = new Desafio[25];
 
 	/// <summary>
-	/// The last score given to UpdateScore, of whatever type; the thresholds are not judged on it.
-	/// </summary>
-	public static int Score = 0;
-
-	/// <summary>
 	/// Crear los logros que posteriormente usaremos en la aplicación.
 	/// </summary>
 	public static void CrearDesafios(){
-		Score = 0;
 		// Both branches fill the same 25 slots in the same order; only the identifiers differ, so
 		// the free and full versions report to separate achievement sets.
 		if(GameManager.FreeGame){	
@@ -100,20 +94,19 @@ public class DesafioManager : MonoBehaviour
 			// Each type's thresholds are judged on that type's score alone, and strictly: with
 			// threshold 450, a Memoria score of 451 unlocks it and one of 450 does not.
 			if(Score2>Desafios[i].puntos && Tipo==Desafios[i].tipo){
-				Debug.Log(""+Score2+">"+Desafios[i].puntos+" && "+Score+"<"+Desafios[i].puntos);
+				Debug.Log(""+Score2+">"+Desafios[i].puntos);
 				// A key that is already stored means the achievement was unlocked before, so it is
 				// neither reported nor shown again.
 				if(!PlayerPrefs.HasKey(Desafios[i].identificador)){
 				// Only unlocked alerts get a new offset, so several alerts from one update stack
 				// as 1, 2, 3 rather than skipping slots.
 				PosZ++;
-				Debug.Log(""+Score2+">"+Desafios[i].puntos+" && "+Score+"<"+Desafios[i].puntos);
+				Debug.Log(""+Score2+">"+Desafios[i].puntos);
 				//Publicamos el logro que aún no estaba desbloqueado.
 				PublicarDesafio(Desafios[i],PosZ);
 				}
 			}
 		}
-		Score = Score2;
 	}
 
 	/// <summary>
@@ -138,14 +131,6 @@ public class DesafioManager : MonoBehaviour
 	alert.transform.Find("Alert/Titulo").GetComponent<TextMesh>().text=desafio.titulo;
 		alert.transform.Find("Alert/Puntos").GetComponent<TextMesh>().text="+"+desafio.puntos_gamecenter+"p";
 	alert.transform.Find("Alert/Icono").renderer.material.mainTexture=(Texture2D)Resources.Load("Texturas/Desafio/"+desafio.tipo);
-	}
-
-	/// <summary>
-	/// Establece la puntuación actual de referencia para los logros.
-	/// </summary>
-	/// <param name="Score2">Nueva puntuación.</param>
-	public static void SetScore(int Score2){
-		Score = Score2;
 	}
 	
 }
