@@ -1936,7 +1936,7 @@ public class GameManager : MonoBehaviour
 		AddPuntuaciones.Mueve=false;
 		Destroy(GameObject.Find("PrefabJuegoActual"));
 		DesafioManager.UpdateScore(Jugadores[0].PuntuacionJuegoActual,CategoriaActual);
-		DesafioManager.UpdateScore(Jugadores[0].PuntuacionTotalActual,"Total");
+		DesafioManager.UpdateScore(Jugadores[0].PuntuacionJuegoActual+Jugadores[0].PuntuacionTotalActual,"Total");
 		BotonesMenu.GuardadoGameCenter();
 		Debug.Log("===============================================");
 		Debug.Log("===============================================");

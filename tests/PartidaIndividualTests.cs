@@ -100,6 +100,18 @@ public class PartidaIndividualTests
 		p.SinErrores();
 	}
 
+	/// <summary>
+	/// The Total thresholds are judged on the total with the game that just ended in it.
+	/// </summary>
+	[Fact]
+	public void UnaPartidaQuePasaUnUmbralTotalMuestraSuDesafioAlAcabar()
+	{
+		Partida p=JugarSumar(2600);
+		Assert.Equal(new[] { "BBShowTotal400" },GameCenterBinding.Logros.FindAll(l => l.StartsWith("BBShowTotal")).ToArray());
+		Assert.Contains("AlertDesafio(Clone)/Alert/Titulo: \"Intelligent\"",p.Mostrar());
+		p.SinErrores();
+	}
+
 	[Fact]
 	public void LasPuntuacionesSeEnvianAGameCenterSoloConSesionIniciada()
 	{
