@@ -56,7 +56,8 @@ public class AnimacionBoca : MonoBehaviour {
 		}
 
 		//ANIMACION COMIENDO
-		if (CanAnimate)
+		// A requested mouth frame takes the counter until it ends.
+		if (CanAnimate && !SayNumber)
 		{
 			Contador+=1.0f*Time.deltaTime;
 			if (Contador>FinTiempo)

@@ -28,7 +28,7 @@ public class BajarFrutas : MonoBehaviour {
 
 		if(PuedoBajar){
 	
-			TimeVar = Time.fixedDeltaTime*VelocidadBajada;
+			TimeVar = Time.deltaTime*VelocidadBajada;
 			transform.Translate(0, TimeVar, 0); 
 
 			// Movement stops once the tracked front item reaches PosYFrutas. Every item stops on

@@ -197,7 +197,7 @@ public class BalanzaManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Compares the two sides of one scale using the ToposTexturas values of its figures.
+	/// Compares the two sides of one scale by the weights PesoBalanza draws: figure index plus 1.
 	/// </summary>
 	public static bool BalanzaLadosIguales(int Balanza)
 	{
@@ -209,11 +209,11 @@ public class BalanzaManager : MonoBehaviour {
 			{
 				if(Balanzas[Balanza,cont,0] == 0)
 				{
-					Lado0 = Lado0 + ToposTexturas[Balanzas[Balanza,cont,1]];
+					Lado0 = Lado0 + Balanzas[Balanza,cont,1]+1;
 				}
 				else
 				{
-					Lado1 = Lado1 + ToposTexturas[Balanzas[Balanza,cont,1]];
+					Lado1 = Lado1 + Balanzas[Balanza,cont,1]+1;
 				}
 			}
 		}
@@ -242,7 +242,7 @@ public class BalanzaManager : MonoBehaviour {
 			{
 				if(Balanzas[Balanza1,cont,0] == Lado1)
 				{
-					Lado1Val = Lado1Val + ToposTexturas[Balanzas[Balanza1,cont,1]];
+					Lado1Val = Lado1Val + Balanzas[Balanza1,cont,1]+1;
 				}
 			}
 		}
@@ -253,7 +253,7 @@ public class BalanzaManager : MonoBehaviour {
 			{
 				if(Balanzas[Balanza2,cont,0] == Lado2)
 				{
-					Lado2Val = Lado2Val + ToposTexturas[Balanzas[Balanza2,cont,1]];
+					Lado2Val = Lado2Val + Balanzas[Balanza2,cont,1]+1;
 				}
 			}
 		}
@@ -281,7 +281,7 @@ public class BalanzaManager : MonoBehaviour {
 				
 				if(Balanzas[Balanza1,cont,1] != Utiles.ValorInitArray)
 				{
-					Lado1 = Lado1 + ToposTexturas[Balanzas[Balanza1,cont,1]];
+					Lado1 = Lado1 + Balanzas[Balanza1,cont,1]+1;
 				}
 			}
 			
@@ -290,7 +290,7 @@ public class BalanzaManager : MonoBehaviour {
 				
 				if(Balanzas[Balanza2,cont,1] != Utiles.ValorInitArray)
 				{
-					Lado2 = Lado2 + ToposTexturas[Balanzas[Balanza2,cont,1]];
+					Lado2 = Lado2 + Balanzas[Balanza2,cont,1]+1;
 				}
 			}
 		

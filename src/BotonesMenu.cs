@@ -171,7 +171,7 @@ public class BotonesMenu : MonoBehaviour{
 	public static void EliminarJuegosScena(){
 		
 
-		// CantidadJuegos is set by the category click (6, 8, 5 or 8) and is used as the bound for
+		// CantidadJuegos is set by the category click (6, 8, 7 or 8) and is used as the bound for
 		// all four lists, so a list is scanned only up to that count. With CantidadJuegos=8,
 		// NombreJuegosMemoria[6] and [7] are "" and are still looked up with Find.
 		for(int i=0; i<CantidadJuegos; i++){
@@ -612,7 +612,7 @@ public class BotonesMenu : MonoBehaviour{
 		}else if(gameObject.name=="Logica"){
 			PantallaMenu=3;
 			QuitarBotonesCategories();
-			CantidadJuegos=5;
+			CantidadJuegos=7;
 			ModoElegido="Entrenamiento";
 			GameManager.CategoriaActual="Logica";
 			TravelingCamera();

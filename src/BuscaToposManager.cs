@@ -120,17 +120,17 @@ public class BuscaToposManager : MonoBehaviour {
 			ArrayTresPosiciones[0] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 5.3447f,1.7f,10);
 			ArrayTresPosiciones[1] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 3.5447f,1.7f,10);
 			ArrayTresPosiciones[2] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 1.7447f,1.7f,10);
-			ArrayTresPosiciones[3] = new Vector3(GameManager.PosicionPrefabsJuegos.x + 0.1105f,1.7f,10);
+			ArrayTresPosiciones[3] = new Vector3(GameManager.PosicionPrefabsJuegos.x + 0.0553f,1.7f,10);
 
 			ArrayTresPosiciones[4] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 5.3447f,-0.7f,10);
 			ArrayTresPosiciones[5] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 3.5447f,-0.7f,10);
 			ArrayTresPosiciones[6] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 1.7447f,-0.7f,10);
-			ArrayTresPosiciones[7] = new Vector3(GameManager.PosicionPrefabsJuegos.x + 0.1105f,-0.7f,10);
+			ArrayTresPosiciones[7] = new Vector3(GameManager.PosicionPrefabsJuegos.x + 0.0553f,-0.7f,10);
 
 			ArrayTresPosiciones[8] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 5.3447f,-3.1f,10);
 			ArrayTresPosiciones[9] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 3.5447f,-3.1f,10);
 			ArrayTresPosiciones[10] = new Vector3(GameManager.PosicionPrefabsJuegos.x - 1.7447f,-3.1f,10);
-			ArrayTresPosiciones[11] = new Vector3(GameManager.PosicionPrefabsJuegos.x + 0.1105f,-3.1f,10);
+			ArrayTresPosiciones[11] = new Vector3(GameManager.PosicionPrefabsJuegos.x + 0.0553f,-3.1f,10);
 
 		}else if(Dificultad == "Dificil"){
 

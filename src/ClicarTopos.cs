@@ -84,8 +84,8 @@ public class ClicarTopos : MonoBehaviour {
                     }
                 }
             }
-            // Any face that matches none of the targets counts as a miss.
-            if (Acierto == 0)
+            // Any face that matches none of the targets counts as a miss; one already hit does not.
+            if (Acierto == 0 && !Utiles.inarray(IdTopo, Desactivados, false))
             {
                 NumeroClics = 0;
                 ToposManager.Fallo();

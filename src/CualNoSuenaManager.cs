@@ -100,6 +100,8 @@ public class CualNoSuenaManager : MonoBehaviour {
     {
         EliminarTodo();
         SeguirJugando = false;
+        // A delay left run out by the last game's time-out starts over.
+        Cuenta = ReiniciarCuenta;
         Dificultad = Dificult;
 
         if (Dificultad == "Facil") {

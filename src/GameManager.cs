@@ -269,7 +269,6 @@ public class GameManager : MonoBehaviour
 		GameCenterMultiplayerManager.friendRequestControllerFinished += friendRequestControllerFinished;
 		GameCenterMultiplayerManager.matchmakerFoundMatch += matchmakerFoundMatch;
 		GameCenterMultiplayerManager.matchmakerCancelled += matchmakerCancelled;
-		GameCenterMultiplayerManager.playerConnectionFailed += playerConnectionFailed;
 		GameCenterMultiplayerManager.inviteRequestWasReceived += inviteRequestWasReceived;
 		}
 		

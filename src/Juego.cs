@@ -113,16 +113,16 @@ public class Juego
 		int AciertosDificultadFacil=NumeroAciertosCambioFacilANormal;
 		int PuntosDificultadFacil=AciertosDificultadFacil*PuntosFacil;
 
-		// The threshold is cumulative, so its full count times the normal interval is used as the
-		// time spent before hard starts.
-		float TiempoCadaAciertoNormal=NumeroAciertosCambioNormalADificil*CadaCuantosSegundosActualizamosIANormal;
+		// The threshold is cumulative, so the time spent before hard starts is the easy time plus
+		// the normal-only hits at the normal interval.
+		float TiempoCadaAciertoNormal=TiempoCadaAciertoFacil+(NumeroAciertosCambioNormalADificil-AciertosDificultadFacil)*CadaCuantosSegundosActualizamosIANormal;
 		// Cumulative threshold minus easy hits gives the normal-only hits, e.g. 25 - 10 = 15.
 		int AciertosDificultadNormal=NumeroAciertosCambioNormalADificil-AciertosDificultadFacil;
 		int PuntosDificultadNormal=AciertosDificultadNormal*PuntosNormal;
 
 		float TiempoCadaAciertoDificil=GameManager.TiempoTotalPredefinido-TiempoCadaAciertoNormal;
-		// Worked numbers: 60 s total minus 25 hits × 2 s = 10 s left, at 3 s per hit gives
-		// floor(3.33) = 3 hard hits.
+		// Worked numbers: 60 s total minus 10 hits × 1 s and 15 hits × 2 s = 20 s left, at 3 s per
+		// hit gives floor(6.67) = 6 hard hits.
 		int AciertosDificultadDificil=Mathf.FloorToInt(TiempoCadaAciertoDificil/CadaCuantosSegundosActualizamosIADificil);
 		int PuntosDificultadDificil=AciertosDificultadDificil*PuntosDificil;
 

@@ -207,13 +207,15 @@ public class MonedasManager : MonoBehaviour {
 	public static void NumerosDistintos()
 	{
 
-		for(int i=19;i<MonedasTotales;i++)
+		// Both boxes are drawn again, so the coins and totals of both are cleared.
+		for(int i=0;i<MonedasTotales;i++)
 		{
 			if(GameObject.Find(string.Empty+i) != null)
 			{
 				Destroy(GameObject.Find(string.Empty+i));
 			}
 		}
+		ContadorMonedas1 = 0;
 		ContadorMonedas2 = 0;   //PONDREMOS LOS EXPERIMENTALES A ESTADO ORIGINAL, NO DEBE LLEGARLE NADA.
 		PintarPecesEscena();
 	}

@@ -60,9 +60,9 @@ public class MoverMinutos : MonoBehaviour {
 						}
 					  
 					  Quaternion rotacion = GameObject.Find("Main Camera").transform.rotation;
-					  // A camera rotated 180 degrees about z flips the hand offset from +90 to
-					  // -90.
-					  if(rotacion.z == -1){
+					  // A camera rotated 180 degrees about z (quaternion z near +1 or -1) flips the
+					  // hand offset from +90 to -90.
+					  if(Mathf.Abs(rotacion.z) > 0.99f){
 							transform.rotation = Quaternion.Euler(0, 0, angle+90);
 						}else{
 							transform.rotation = Quaternion.Euler(0, 0, angle-90);

@@ -178,6 +178,7 @@ public class MovimientoJuegos : MonoBehaviour {
 					GameObject.Find("Pantalla" + VecesEnciendePantalla).animation.Play("EncenderPantalla");
 					VecesEnciendePantalla++;
 			    	NumeroPantalla++;                
+					SuenaContador++;
 					if (SuenaContador == 2) {
 		                SoundManager.GetInstance().PlayEffect("SonidosGenerales/Beep", .6F);
 		                SuenaContador = 0;
@@ -199,6 +200,7 @@ public class MovimientoJuegos : MonoBehaviour {
 					GameObject.Find("Pantalla" + VecesEnciendePantalla).animation.Play("EncenderPantalla");
 					VecesEnciendePantalla++;
 			    	NumeroPantalla++;
+					SuenaContador++;
 					if (SuenaContador == 2) {
 		                SoundManager.GetInstance().PlayEffect("SonidosGenerales/Beep", .6F);
 		                SuenaContador = 0;

@@ -106,8 +106,8 @@ public class Personaje : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Works on the loaded prefab asset itself, not an instance, so these textures, colours and
-	/// renamed children persist on the prefab and are seen by every later load of it.
+	/// Works on a copy of the loaded prefab, so the asset keeps its textures, colours and child
+	/// names for every later load of it.
 	/// </summary>
 	public GameObject GenerarCaraGameObject(){
 
@@ -116,13 +116,24 @@ public class Personaje : MonoBehaviour {
 		GameObject ObjetoCargado=(GameObject) Resources.Load ("Prefabs/PrefabsComunes/Personaje");
 		
 
-		Objeto=ObjetoCargado;
+		Objeto=(GameObject) Instantiate (ObjetoCargado);
+
+		// The colours go first: the male branch below renames the children they are found by.
+		Objeto.transform.Find("Cara").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
+		Objeto.transform.Find("Orejas").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
+		Objeto.transform.Find("Nariz").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
+		Objeto.transform.Find("Sexo").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
+		Objeto.transform.Find("Manos").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
+
+		Objeto.transform.Find("Pelo").renderer.material.color=PersonajesManager.ColoresPelos[ColorPelo];
+		Objeto.transform.Find("Ropa").renderer.material.color=PersonajesManager.ColoresRopa[ColorRopa];
+
+		Objeto.transform.Find("Pupila").renderer.material.color=PersonajesManager.ColoresPupilas[ColorPupila];
 
 		if(Sexo==1){
 	
 			Objeto.transform.Find("Pelo").renderer.material.mainTexture=(Texture2D)Resources.Load ("Texturas/Personaje/PelosHombre/"+Pelo.ToString("00"));
-			// Renaming a child changes what later Find calls see; a second call on the same asset
-			// no longer finds "Pelo" and throws.
+			// Renaming a child changes what later Find calls on this copy see.
 			Objeto.transform.Find("Pelo").name="Pelo"+Pelo.ToString("00");
 
 			Objeto.transform.Find("Cara").renderer.material.mainTexture=(Texture2D)Resources.Load ("Texturas/Personaje/CarasHombre/"+Cara.ToString("00"));
@@ -170,21 +181,10 @@ public class Personaje : MonoBehaviour {
 
 
 
-		Objeto.transform.Find("Cara").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
-		Objeto.transform.Find("Orejas").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
-		Objeto.transform.Find("Nariz").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
-		Objeto.transform.Find("Sexo").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
-		Objeto.transform.Find("Manos").renderer.material.color=PersonajesManager.ColoresPiel[ColorPiel];
-
-		Objeto.transform.Find("Pelo").renderer.material.color=PersonajesManager.ColoresPelos[ColorPelo];
-		Objeto.transform.Find("Ropa").renderer.material.color=PersonajesManager.ColoresRopa[ColorRopa];
-
-		Objeto.transform.Find("Pupila").renderer.material.color=PersonajesManager.ColoresPupilas[ColorPupila];
-
 		
 
 
-		return ObjetoCargado;
+		return Objeto;
 	}
 
 	/// <summary>

@@ -195,8 +195,10 @@ public class QuitarBloquesManager : MonoBehaviour {
 					ArrayValores[BotonClick] = 0;
 					BotonClick = 0;
 					
-					Debug.Log("CORECTO? = " + SumaTotal());
-					if(SumaTotal() == true){
+					// SumaTotal starts a new round on a miss, so it is judged once.
+					bool Correcto = SumaTotal();
+					Debug.Log("CORECTO? = " + Correcto);
+					if(Correcto == true){
 						Acierto();
 						IniciaJuego();
 					}

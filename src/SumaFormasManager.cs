@@ -66,6 +66,8 @@ public class SumaFormasManager : MonoBehaviour {
 			if (ContadorTiempo <= 0)
 			{
 				BorrarTodo();
+				// The tiles are gone, so a later IniciaJuego makes them anew.
+				Dificultad = null;
 				GameOver();
 			}
 		}

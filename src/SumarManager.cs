@@ -141,6 +141,11 @@ public class SumarManager : MonoBehaviour {
 			for(int i = 0; i < MaxSumas; i++){
 				if(SumarDat[i] == ValorCalculadora){
 					Acierto();
+					// A shift still closing an earlier gap is finished first, so PositionY can take
+					// this one.
+					while(RePos){
+						ReOrganizaPos(PositionY);
+					}
 					GameManager.AlertaAciertoPosicion(new Vector3(SumasTxt[i].transform.position.x, SumasTxt[i].transform.position.y, SumasTxt[i].transform.position.z - 1), .5f, SumasTxt[i]);
 					PositionY = SumasTxt[i].transform.position.y;
 					ReinitContador = ReinitContadorMax;

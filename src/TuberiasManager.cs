@@ -22,9 +22,9 @@ public class TuberiasManager : MonoBehaviour {
 			//Acaba el juego cuando se termina el tiempo
 			if (ContadorTiempo <= 0)
 			{
-				// Sets a different end state from the other games and does not call
-				// GameManager.GameOver.
+				// Sets a different end state from the other games.
 				Estado = "GameOver";
+				GameManager.GameOver();
 			}
 		}
 	}

@@ -109,7 +109,7 @@ public class Utiles : MonoBehaviour {
             {
 
                 swap = ints[i];
-                int randomIndex = UnityEngine.Random.Range(0, cantidad);
+                int randomIndex = UnityEngine.Random.Range(i, cantidad);
                 ints[i] = ints[randomIndex];
                 ints[randomIndex] = swap;
             }
@@ -119,7 +119,7 @@ public class Utiles : MonoBehaviour {
             for (int i = 1; i < cantidad+1; i++)
             {
                 swap = ints[i];
-                int randomIndex = UnityEngine.Random.Range(1, cantidad+1);
+                int randomIndex = UnityEngine.Random.Range(i, cantidad+1);
                 ints[i] = ints[randomIndex];
                 ints[randomIndex] = swap;
             }
@@ -135,7 +135,7 @@ public class Utiles : MonoBehaviour {
             {
 
                 swap = ints[i];
-                int randomIndex = UnityEngine.Random.Range(0, cantidad);
+                int randomIndex = UnityEngine.Random.Range(i, cantidad);
                 ints[i] = ints[randomIndex];
                 ints[randomIndex] = swap;
             }
@@ -145,7 +145,7 @@ public class Utiles : MonoBehaviour {
             for (int i = 1; i < cantidad + 1; i++)
             {
                 swap = ints[i];
-                int randomIndex = UnityEngine.Random.Range(1, cantidad + 1);
+                int randomIndex = UnityEngine.Random.Range(i, cantidad + 1);
                 ints[i] = ints[randomIndex];
                 ints[randomIndex] = swap;
             }
@@ -161,7 +161,7 @@ public class Utiles : MonoBehaviour {
             {
 
                 swap = ints[i];
-                int randomIndex = UnityEngine.Random.Range(0, cantidad);
+                int randomIndex = UnityEngine.Random.Range(i, cantidad);
                 ints[i] = ints[randomIndex];
                 ints[randomIndex] = swap;
             }
@@ -171,7 +171,7 @@ public class Utiles : MonoBehaviour {
             for (int i = 1; i < cantidad + 1; i++)
             {
                 swap = ints[i];
-                int randomIndex = UnityEngine.Random.Range(1, cantidad + 1);
+                int randomIndex = UnityEngine.Random.Range(i, cantidad + 1);
                 ints[i] = ints[randomIndex];
                 ints[randomIndex] = swap;
             }

@@ -90,6 +90,35 @@ public class EntrenamientoTests
 		p.SinErrores();
 	}
 
+	/// <summary>
+	/// A second sum answered while the rows still close the gap of the first: once they settle,
+	/// every row is one step above the next.
+	/// </summary>
+	[Fact]
+	public void DosAciertosSeguidosDejanLasSumasALaMismaDistancia()
+	{
+		Partida p=EmpezarSumar();
+		Teclear(p,Sumas()[2]);
+		p.Esperar(0.4f);
+		Assert.True(SumarManager.RePos);
+		Teclear(p,Sumas()[3]);
+		p.Esperar(3);
+		List<float> Alturas=new List<float>();
+		foreach (Transform t in GameObject.Find("PrefabJuegoActual").transform)
+		{
+			if (t.name=="SumaTxt(Clone)")
+			{
+				Alturas.Add(t.position.y);
+			}
+		}
+		Alturas.Sort();
+		for (int i=1;i<Alturas.Count;i++)
+		{
+			Assert.InRange(Alturas[i]-Alturas[i-1],SumarManager.MultiOffset-0.2f,SumarManager.MultiOffset+0.2f);
+		}
+		p.SinErrores();
+	}
+
 	[Fact]
 	public void EnLaSegundaPartidaLasFichasMuestranLosPuntosDeCadaJugadorDesdeLaCuentaAtras()
 	{

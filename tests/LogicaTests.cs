@@ -116,6 +116,8 @@ public class LogicaTests
 					Mas=Textura(Figuras[i]);
 				}
 			}
+			// Each scale is refilled until its sides differ, judged by the weights it is drawn with.
+			Assert.NotEqual(Izquierda,Derecha);
 			GameObject Balanza=GameObject.Find("Balanza"+(b+1));
 			Assert.Equal(Izquierda==Derecha ? "BasculaNormal" : "BasculaInclinada",Textura(Balanza));
 			if (Izquierda!=Derecha)

@@ -441,6 +441,20 @@ public class MemoriaTests
 		p.SinErrores();
 	}
 
+	[Fact]
+	public void CualNoSuenaSiElTiempoSeAcabaEntreRondasLaPartidaSiguienteMuestraSusCaras()
+	{
+		Partida p=Partida.Empezar("CualNoSuena",3.3f);
+		string Boton=BotonConTextura(CaraCallada(p),true);
+		GameManager.TiempoTotal=0.3f;
+		p.Pulsar("PrefabJuegoActual/"+Boton);
+		p.Esperar(30);
+		GameManager.StartJuego("Entrenamiento","CualNoSuena");
+		p.Esperar(4.3f);
+		Assert.Equal(4,Piezas("Topo").Count);
+		p.SinErrores();
+	}
+
 	// Parejas (22)
 
 	/// <summary>

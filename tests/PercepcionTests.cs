@@ -265,6 +265,25 @@ public class PercepcionTests
 		p.SinErrores();
 	}
 
+	[Fact]
+	public void ToposUnaCaraYaGolpeadaNoCuentaComoFallo()
+	{
+		Partida p=Jugar(2,2);
+		List<string> Golpeadas=new List<string>();
+		Golpear(p,Golpeadas);
+		Transform Repetida=null;
+		for (int i=0;i<300 && Repetida==null;i++)
+		{
+			p.Esperar(0.1f);
+			Repetida=EnJuego("Topito").Find(t => Golpeadas.Contains(Dibujo(t.Find("Cara"))));
+		}
+		p.Pulsar("PrefabJuegoActual/"+Repetida.name+"/Cara");
+		Golpear(p,Golpeadas);
+		Golpear(p,Golpeadas);
+		Assert.Equal(2*7,Yo.PuntuacionJuegoActual);
+		p.SinErrores();
+	}
+
 	static int SemillaTopos=6;
 
 	[Fact]
