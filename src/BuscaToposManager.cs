@@ -187,7 +187,7 @@ public class BuscaToposManager : MonoBehaviour {
 	public static void EliminarToposTodos(){
 
 		// Faces are named FindTopo0 to FindTopo19, so 20 covers the largest grid of 15.
-		for(int i=0; i<20;i++){
+		for(int i=0; i<MaximoTopos;i++){
 
 			if(GameObject.Find("FindTopo"+i) != null){
 
@@ -199,7 +199,7 @@ public class BuscaToposManager : MonoBehaviour {
 	
 	public static void EmepzarJuego(){
 
-		for(int i=0; i<20;i++){
+		for(int i=0; i<MaximoTopos;i++){
 			
 			if(GameObject.Find("FindTopo"+i) != null){
 				
@@ -235,7 +235,7 @@ public class BuscaToposManager : MonoBehaviour {
 	public static void MostrarTopos(){
 		
 		//Pintar la textura
-		for(int i=0; i<20;i++){
+		for(int i=0; i<MaximoTopos;i++){
 
 			if(GameObject.Find("FindTopo"+i) != null){
 				

@@ -169,15 +169,15 @@ public class CuadriculasManager : MonoBehaviour {
 		}
 
 
-		if (Tamano == 3) {
+		if (Tamano == TamanoFacil) {
 			Scala = ScalaFacil;
 			// The upper bound is exclusive: Facil places 2 to 4 objects, Normal 4 to 7 and Dificil
 			// 6 to 9.
 			RndObjetos = Random.Range (MinFacil, MaxFacil);
-		} else if (Tamano == 4) {
+		} else if (Tamano == TamanoNormal) {
 			Scala = ScalaNormal;
 			RndObjetos = Random.Range (MinNormal, MaxNormal);
-		} else if (Tamano == 5) {
+		} else if (Tamano == TamanoDificil) {
 			Scala = ScalaDificil;
 			RndObjetos = Random.Range (MinDificil, MaxDificil);
 		}

@@ -45,7 +45,7 @@ public class Jugador : MonoBehaviour {
 	public int AciertosSeguidos;
 
 	//Media de inteligencia por categoria del jugador
-	public int[] Inteligencia=new int[4];
+	public int[] Inteligencia=new int[GameManager.NumCategorias];
 
 	//Habilidad para no repetirse y esperar todos los números antes de repetirse
 	public int Precaucion;

@@ -17,7 +17,7 @@ public class MovimientoJuegos : MonoBehaviour {
     public static int MinimasRepeticiones = 48;
     public static int MaximasRepeticiones = 63;
 
-    public static string[] Juegos = new string[30];
+    public static string[] Juegos = new string[GameManager.NumJuegos];
     private static int NumAleatorioJuego = 0;
     private static int[] JuegosEnArray = new int[30];
 	

@@ -12,7 +12,7 @@ public class SeriesManager : MonoBehaviour {
 	public static int LongMaxSerie = 10;
 	public static int[] ArraySerie = new int[LongMaxSerie];
 	public static string[] ArrayCadenas = new string[10];
-	public static GameObject[] ObjetosAtexturizar = new GameObject[10];
+	public static GameObject[] ObjetosAtexturizar = new GameObject[LongMaxSerie];
 
 	public static GameObject BaseSerie;
 	
