@@ -346,7 +346,7 @@ public class BotonesMenu : MonoBehaviour{
 		}
 		
 		
-		for(int i=0; i<4; i++){
+		for(int i=0; i<GameManager.NumJugadores; i++){
 			if(GameManager.Jugadores[i].Person.Objeto!=null){
 				GameManager.Jugadores[i].Person.Objeto.name="Personaje"+(i+1);
 				// All four characters are drawn at half scale on the score screen.
@@ -379,7 +379,7 @@ public class BotonesMenu : MonoBehaviour{
 		
 	}
 	public static void SeleccionarJuegoCategoria(int NumPantalla){
-		bool b = false;
+		bool EsEntrenamiento = false;
 		PantallaMenu=NumPantalla;
 
 		if(GameManager.TipoJuego=="Entrenamiento"){
@@ -392,8 +392,8 @@ public class BotonesMenu : MonoBehaviour{
 		}
 		if(NumPantalla==3){
 			ModoElegido="Entrenamiento";
-			b=true;
-			RateApp.RateAppIQ(b);
+			EsEntrenamiento=true;
+			RateApp.RateAppIQ(EsEntrenamiento);
 		}else{
 			
 			ModoElegido="SiguienteJuego";

@@ -269,16 +269,16 @@ public class CualNoSuenaManager : MonoBehaviour {
             } else {
                 // Picks a face index below the count of set textures and retries while its texture
                 // is already on a button, keeping the three buttons distinct.
-                int TopoAleatorioNoSuena = Random.Range (0, Utiles.ContadorArray(ArrayToposTexturas));
-                Debug.Log ("FUERA DE WHILE"+TopoAleatorioNoSuena);
+                int TopoAleatorioQueSuena = Random.Range (0, Utiles.ContadorArray(ArrayToposTexturas));
+                Debug.Log ("FUERA DE WHILE"+TopoAleatorioQueSuena);
                 // Needs at least three distinct face textures or this loop never ends; Facil's
                 // four faces meet that.
-                while (Utiles.inarray (ArrayToposTexturas [TopoAleatorioNoSuena], ArrayTexturasBotones,true)) {
-                    Debug.Log ("DENTRO DE WHILE"+TopoAleatorioNoSuena);
-                    TopoAleatorioNoSuena = Random.Range (0, Utiles.ContadorArray(ArrayToposTexturas));
+                while (Utiles.inarray (ArrayToposTexturas [TopoAleatorioQueSuena], ArrayTexturasBotones,true)) {
+                    Debug.Log ("DENTRO DE WHILE"+TopoAleatorioQueSuena);
+                    TopoAleatorioQueSuena = Random.Range (0, Utiles.ContadorArray(ArrayToposTexturas));
                 }
-                Debug.Log("METEMOS LA TEXTURA INCORRECTA ALEATORIO"+TopoAleatorioNoSuena+" TEXTURA:"+ArrayToposTexturas[TopoAleatorioNoSuena]);
-                ArrayTexturasBotones[i] =ArrayToposTexturas[TopoAleatorioNoSuena];
+                Debug.Log("METEMOS LA TEXTURA INCORRECTA ALEATORIO"+TopoAleatorioQueSuena+" TEXTURA:"+ArrayToposTexturas[TopoAleatorioQueSuena]);
+                ArrayTexturasBotones[i] =ArrayToposTexturas[TopoAleatorioQueSuena];
             }
 
             //CALCULAR POSICIONES

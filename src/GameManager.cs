@@ -52,7 +52,7 @@ public class GameManager : MonoBehaviour
 
 	public static Juego[] Juegos = new Juego[NumJuegos];
 	public static Jugador[] Jugadores =new Jugador[NumJugadores];
-	public static Color[] Colores = new Color[4];
+	public static Color[] Colores = new Color[NumJugadores];
 	/// <summary>
 	/// Order matters: index 0 is the easiest and index 2 the hardest. SubirDificultad,
 	/// BajarDificultad and GetIDificultad step through this array by index.
@@ -62,15 +62,15 @@ public class GameManager : MonoBehaviour
 	/// Order of play for the categories. AumentarCategoria and SiguienteCategoria move to the next
 	/// index, and the last index ends the match.
 	/// </summary>
-	public static string[] OrdenesCategorias=new string[4];
+	public static string[] OrdenesCategorias=new string[NumCategorias];
 	/// <summary>
 	/// Colours saved before the characters are blacked out, indexed by slot, so IluminarPersonajes
 	/// can restore them.
 	/// </summary>
-	public static Color[] ColorPiel=new Color[4];
-	public static Color[] ColorPelo=new Color[4];
-	public static Color[] ColorRopa=new Color[4];
-	public static Color[] ColorOjos=new Color[4];
+	public static Color[] ColorPiel=new Color[NumJugadores];
+	public static Color[] ColorPelo=new Color[NumJugadores];
+	public static Color[] ColorRopa=new Color[NumJugadores];
+	public static Color[] ColorOjos=new Color[NumJugadores];
 
 	/// <summary>
 	/// Count of slots already filled in a multiplayer match. It starts at 1 because slot 0 is the
@@ -1211,17 +1211,17 @@ public class GameManager : MonoBehaviour
 				int j=i+1;
 				Jugador Jugador1=GetJuegadorPorPosicion(i);
 				Jugador Jugador2=GetJuegadorPorPosicion(j);
-				bool Animacion1APlayDownRankinAnimacion=Escena.transform.FindChild("Jugador"+Jugador1.Posicion+"/Animador").animation.IsPlaying("BajarRanking");
-				bool Animacion1APlayDownRankinAnimacion2=Escena.transform.FindChild("Jugador"+Jugador1.Posicion+"/Animador").animation.IsPlaying("SubirRanking");
+				bool Ficha1BajandoRanking=Escena.transform.FindChild("Jugador"+Jugador1.Posicion+"/Animador").animation.IsPlaying("BajarRanking");
+				bool Ficha1SubiendoRanking=Escena.transform.FindChild("Jugador"+Jugador1.Posicion+"/Animador").animation.IsPlaying("SubirRanking");
 				
-				bool Animacion2APlayDownRankinAnimacion=Escena.transform.FindChild("Jugador"+Jugador2.Posicion+"/Animador").animation.IsPlaying("BajarRanking");
-				bool Animacion2APlayDownRankinAnimacion2=Escena.transform.FindChild("Jugador"+Jugador2.Posicion+"/Animador").animation.IsPlaying("SubirRanking");
+				bool Ficha2BajandoRanking=Escena.transform.FindChild("Jugador"+Jugador2.Posicion+"/Animador").animation.IsPlaying("BajarRanking");
+				bool Ficha2SubiendoRanking=Escena.transform.FindChild("Jugador"+Jugador2.Posicion+"/Animador").animation.IsPlaying("SubirRanking");
 				
 				if (Jugador1.Posicion<Jugador2.Posicion &&Jugador1.PuntuacionJuegoActual<Jugador2.PuntuacionJuegoActual
-				    && Animacion1APlayDownRankinAnimacion==false
-				  &&Animacion1APlayDownRankinAnimacion2==false
-				  &&Animacion2APlayDownRankinAnimacion==false
-				  &&Animacion2APlayDownRankinAnimacion2==false
+				    && Ficha1BajandoRanking==false
+				  &&Ficha1SubiendoRanking==false
+				  &&Ficha2BajandoRanking==false
+				  &&Ficha2SubiendoRanking==false
 				    )
 				{
 					//Sera 12
@@ -1457,8 +1457,7 @@ public class GameManager : MonoBehaviour
 		Jugadores[3].Person.Objeto.transform.localScale=new Vector3(Scala,Scala,Scala);
 		
 		
-		int Number								= 4;
-		for(int i = 0; i < Number; i++)
+		for(int i = 0; i < NumJugadores; i++)
 		{
 			ColorPiel[i]=Jugadores[i].Person.Objeto.transform.FindChild("Cara").renderer.material.color;
 			ColorPelo[i]=Jugadores[i].Person.Objeto.transform.FindChild("Pelo").renderer.material.color;
@@ -1526,8 +1525,7 @@ public class GameManager : MonoBehaviour
 		Jugadores[2].Person.Objeto.transform.localScale=new Vector3(Scala,Scala,Scala);
 		Jugadores[3].Person.Objeto.transform.localScale=new Vector3(Scala,Scala,Scala);
 
-		int Number								= 4;
-		for(int i = 0; i < Number; i++)
+		for(int i = 0; i < NumJugadores; i++)
 		{
 			ColorPiel[i]=Jugadores[i].Person.Objeto.transform.FindChild("Cara").renderer.material.color;
 			ColorPelo[i]=Jugadores[i].Person.Objeto.transform.FindChild("Pelo").renderer.material.color;
@@ -1623,8 +1621,8 @@ public class GameManager : MonoBehaviour
 		DificultadActual=Dificultades[0];//seleccionamos la dificultad
 		InicializarJugadores();
 
-		GameObject MainCamera2=GameObject.Find("Main Camera");
-		MainCamera2.transform.position=PosicionPrefabsJuegos;
+		GameObject MainCamera=GameObject.Find("Main Camera");
+		MainCamera.transform.position=PosicionPrefabsJuegos;
 		GameObject.Find("FondoJuegosCategoria").renderer.material.mainTexture=(Texture2D)Resources.Load("Texturas/"+CategoriaActual+"/Fondo"+CategoriaActual);
 		Limpiar();
 		if(PrefabJuegoActual!=null)
@@ -1642,15 +1640,14 @@ public class GameManager : MonoBehaviour
 		Debug.Log ("ComenzarSiguienteJuego"+Categoria);
 		CategoriaActual=Categoria;
 		
-		int JuegoElegido=IdJuego;
-		JuegoActual=Juegos[JuegoElegido].Nombre;
+		JuegoActual=Juegos[IdJuego].Nombre;
 		Debug.Log("CARGAMOS JUEGO ACTUAL "+JuegoActual); //define cual es el juego actual
 		DificultadActual=Dificultades[0];//seleccionamos la dificultad
 		InicializarJugadores();
 
-		GameObject MainCamera2=GameObject.Find("Main Camera");
+		GameObject MainCamera=GameObject.Find("Main Camera");
 
-		MainCamera2.transform.position=PosicionPrefabsJuegos;
+		MainCamera.transform.position=PosicionPrefabsJuegos;
 		Limpiar();
 		GameObject.Find("FondoJuegosCategoria").renderer.material.mainTexture=(Texture2D)Resources.Load("Texturas/"+CategoriaActual+"/Fondo"+CategoriaActual);
 		if(PrefabJuegoActual!=null)
@@ -2019,8 +2016,8 @@ public class GameManager : MonoBehaviour
 	
 	public static void VolverCamaraMenu()
 	{
-		GameObject MainCamera2=GameObject.Find("Main Camera");
-		MainCamera2.transform.position=new Vector3(0,0,0);
+		GameObject MainCamera=GameObject.Find("Main Camera");
+		MainCamera.transform.position=new Vector3(0,0,0);
 	}
 	
 	

@@ -322,7 +322,7 @@ public class ScriptAnimaciones : MonoBehaviour
     private void EliminarPadreBromas()
     {
         string Mens;
-        Mens=Mens="FinBroma|" + GameManager.Jugadores[0].IdentificadorMutiplayer;
+        Mens="FinBroma|" + GameManager.Jugadores[0].IdentificadorMutiplayer;
         GameManager.SendMessageMultiplayer(Mens);
         GameManager.Jugadores[0].Broma=0;
         Destroy(transform.parent.gameObject);

@@ -209,11 +209,11 @@ public class UnoRepetidoManager : MonoBehaviour
         // Both arrays are reset to the sentinel first so inarray only sees ids from this round;
         // leftover values from a larger grid would block draws or fake a repeat.
         for (int i = 0; i < ArrayPosicionesDiferentes.Length; i++) {
-            ArrayPosicionesDiferentes [i] = (int)Utiles.ValorInitArray;
+            ArrayPosicionesDiferentes [i] = Utiles.ValorInitArray;
         }
 
         for (int i = 0; i < ArrayToposTexturas.Length; i++) {
-            ArrayToposTexturas [i] = (int)Utiles.ValorInitArray;
+            ArrayToposTexturas [i] = Utiles.ValorInitArray;
         }
 
         // Each of the first NumTopos-1 tiles takes a distinct texture id in 1..NumTopos; the last

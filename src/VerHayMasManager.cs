@@ -463,7 +463,7 @@ public class VerHayMasManager : MonoBehaviour {
         {
             ArrayPosicionesDiferentes[i] = Utiles.ValorInitArray;
         }
-        int Ganador = 0;
+        int MaximoArray = 0;
 
         for(int i = 0; i < ContardorArray.Length; i++)
         {
@@ -482,9 +482,9 @@ public class VerHayMasManager : MonoBehaviour {
                 // kind number.
                 ArrayPosicionesDiferentes[i] = NumAleatorio;
 
-                if (ContardorArray[i] > Ganador)
+                if (ContardorArray[i] > MaximoArray)
                 {
-                    Ganador = ContardorArray[i];
+                    MaximoArray = ContardorArray[i];
                 }
                   // GetGanador scans the final counts, so every button gets the same winner no
                   // matter how far this loop has gone.
